@@ -1,6 +1,6 @@
-using LabonhtmlBody;
 
 using System;
+using Talrabex;
 using System.IO;
 using System.Windows.Forms;
 

@@ -1,4 +1,5 @@
 using System;
+using Talrabex;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
@@ -2787,7 +2788,7 @@ namespace Labdaq7
                 return false;
             }
 
-            if (MsrChannel.DataChannel[GChannelNo, datachY].DataType == GraphDef.enumChannelDataType.None)
+            if (MsrChannel.DataChannel[GChannelNo, datachY].DataType == MsrChannel.enumDataType.None)
             {
                 return false;
             }
@@ -2918,11 +2919,11 @@ namespace Labdaq7
             {
                 return false;
             }
-            if (MsrChannel.DataChannel[GChannelNo, datachX].DataType == GraphDef.enumChannelDataType.None)
+            if (MsrChannel.DataChannel[GChannelNo, datachX].DataType == MsrChannel.enumDataType.None)
             {
                 return false;
             }
-            if (MsrChannel.DataChannel[GChannelNo, datachY].DataType == GraphDef.enumChannelDataType.None)
+            if (MsrChannel.DataChannel[GChannelNo, datachY].DataType == MsrChannel.enumDataType.None)
             {
                 return false;
             }
@@ -3032,11 +3033,11 @@ namespace Labdaq7
             {
                 return false;
             }
-            if (MsrChannel.DataChannel[GChannelNo, datachX].DataType == GraphDef.enumChannelDataType.None)
+            if (MsrChannel.DataChannel[GChannelNo, datachX].DataType == MsrChannel.enumDataType.None)
             {
                 return false;
             }
-            if (MsrChannel.DataChannel[GChannelNo, datachY].DataType == GraphDef.enumChannelDataType.None)
+            if (MsrChannel.DataChannel[GChannelNo, datachY].DataType == MsrChannel.enumDataType.None)
             {
                 return false;
             }

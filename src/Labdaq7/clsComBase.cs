@@ -5,8 +5,6 @@ using System.Drawing;
 using System.IO;
 using System.Diagnostics;
 
-using MyCs;  //MyCsClassLibrary
-using Labdaq7ClassLibrary;
 using LabdaqDef;
 using GraphDef;
 using LabdaqEnv;
@@ -3816,8 +3814,8 @@ namespace Labdaq7
         ///<summary>起動時のファイル読み込み定義</summary>
         public static bool LoadFileAllConfigInit(out string fname)
         {
-            // Returns true on every path. Each model method called here leaves fname as an empty
-            // string.
+            // Returns true on every path. Model007 returns the startup file path in fname; the other
+            // model methods leave it as an empty string.
             fname = "";
             bool rc = true;
 
@@ -3849,7 +3847,7 @@ namespace Labdaq7
                     break;
 
                 case (int)LabdaqEnv.Departmental.Model007:
-                    LoadFileAllConfigInitModel06(out fname);
+                    LoadFileAllConfigInitModel07(out fname);
                     break;
             }
             return (rc);

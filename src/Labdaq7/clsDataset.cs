@@ -1,4 +1,5 @@
 using System;
+using Talrabex;
 using System.Windows.Forms;
 using System.IO;
 using System.Drawing;
@@ -26,6 +27,9 @@ namespace Labdaq7
         public const int GPANEL_SUB_MAX = 16;
 
         public static int DatasetCount = 0;
+
+        // 固定のデータセットハンドル (最初に作るチャンネルグループのデータセット)
+        public enum HandleNumber { ChannelGroup = 0 }
 
         // Dataset Type
 

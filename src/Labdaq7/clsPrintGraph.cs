@@ -423,7 +423,7 @@ namespace Labdaq7
             {
                 // 左グリッド
                 case GraphDef.enumGridClass.Left:
-                    if (GraphCom.GraphConfig[gPanelNo, grcno].LgMode == GraphDef.enumModeClass.LinearMode)
+                    if (GraphCom.GraphConfig[gPanelNo, grcno].LgMode == GraphDef.enumGridMode.Linear)
                     {
                         // Linear scale: the label is base + div × index. For example, base -5 with
                         // div 2.5 gives -5, -2.5, 0, ... for index 0, 1, 2.
@@ -442,7 +442,7 @@ namespace Labdaq7
                     break;
                 // 右グリッド
                 case GraphDef.enumGridClass.Right:
-                    if (GraphCom.GraphConfig[gPanelNo, grcno].RgMode == GraphDef.enumModeClass.LinearMode)
+                    if (GraphCom.GraphConfig[gPanelNo, grcno].RgMode == GraphDef.enumGridMode.Linear)
                     {
                         val = GraphCom.GraphConfig[gPanelNo, grcno].RgLinearBaseValue + GraphCom.GraphConfig[gPanelNo, grcno].RgLinearDivValue * index;
                         Text = MyCsBase.GetFloatString(val, GraphCom.GraphConfig[gPanelNo, grcno].RgLineaDrawDigits);
@@ -456,7 +456,7 @@ namespace Labdaq7
                     if (uniton == true) Text = Text + MsrUnit.GetSymbolName(cgHandle, GraphCom.GraphConfig[gPanelNo, grcno].RgUnit, GraphCom.GraphConfig[gPanelNo, grcno].RgUnitSymbol);
                     break;
                 case GraphDef.enumGridClass.Bottom:
-                    if (GraphCom.GraphConfig[gPanelNo, grcno].BgMode == GraphDef.enumModeClass.LinearMode)
+                    if (GraphCom.GraphConfig[gPanelNo, grcno].BgMode == GraphDef.enumGridMode.Linear)
                     {
                         val = GraphCom.GraphConfig[gPanelNo, grcno].BgLinearBaseValue + GraphCom.GraphConfig[gPanelNo, grcno].BgLinearDivValue * index;
                         Text = MyCsBase.GetFloatString(val, GraphCom.GraphConfig[gPanelNo, grcno].BgLineaDrawDigits);
@@ -501,7 +501,7 @@ namespace Labdaq7
                     }
                     break;
                 case GraphDef.enumGridClass.Bottom:
-                    if (GraphCom.GraphConfig[gPanelNo, grcno].BgType == GraphDef.enumBottomGridType.floatValue)
+                    if (GraphCom.GraphConfig[gPanelNo, grcno].BgType == GraphDef.enumGridType.Linear)
                     {
                         Text = MyCsBase.GetFloatString(GraphCom.GraphConfig[gPanelNo, grcno].BgLinearDivValue, GraphCom.GraphConfig[gPanelNo, grcno].BgLineaDrawDigits);
                         Text = Text + MsrUnit.GetSymbolName(cgHandle, GraphCom.GraphConfig[gPanelNo, grcno].BgUnit, GraphCom.GraphConfig[gPanelNo, grcno].BgUnitSymbol) + "/div";
@@ -602,7 +602,7 @@ namespace Labdaq7
                 GetGraphPageMax(gHandle, gPanelNo, hd3 - startx);
                 PageInitial = true;
             }
-            if (GraphCom.GraphConfig[gPanelNo, 0].BgType == GraphDef.enumBottomGridType.floatValue)
+            if (GraphCom.GraphConfig[gPanelNo, 0].BgType == GraphDef.enumGridType.Linear)
             {
                 if (MsrChannel.GDataChannel[gHandle].CgType == 0)
                 {
@@ -929,7 +929,7 @@ namespace Labdaq7
 
             if (GraphCom.GraphConfig[gPanelNo, grcno].LegendEnable)
             {
-                if (GraphCom.GraphConfig[gPanelNo, grcno].LegendPosMode == GraphDef.enumLegendPosition.Inside)
+                if (GraphCom.GraphConfig[gPanelNo, grcno].LegendPosMode == GraphDef.enumLegendPosMode.Inside)
                 {
                    new SolidBrush(col);
                 } else
@@ -992,7 +992,7 @@ namespace Labdaq7
             double Dstart;
 
             // 印刷画面 表示データ選択
-            if (GraphCom.GraphConfig[gPanelNo, grcno].BgType == GraphDef.enumBottomGridType.floatValue)
+            if (GraphCom.GraphConfig[gPanelNo, grcno].BgType == GraphDef.enumGridType.Linear)
             {
                 // Dstart is the sampling interval and Gstart is one printed division, both in the
                 // base unit, so their ratio gives samples per division.
@@ -1106,7 +1106,7 @@ namespace Labdaq7
             y = (float)step;
 
             // 横軸
-            if (GraphCom.GraphConfig[gPanelNo, grcno].BgType == GraphDef.enumBottomGridType.floatValue)
+            if (GraphCom.GraphConfig[gPanelNo, grcno].BgType == GraphDef.enumGridType.Linear)
             {
                 if (MsrChannel.GDataChannel[cgHandle].CgType == 0)
                 {
@@ -1400,7 +1400,7 @@ namespace Labdaq7
             Right = GrRect.Right;
             MLinePen(pen, Left, yPos, Right, yPos);
             
-            if (GraphCom.GraphConfig[gPanelNo, grcno].BgType == GraphDef.enumBottomGridType.floatValue) { 
+            if (GraphCom.GraphConfig[gPanelNo, grcno].BgType == GraphDef.enumGridType.Linear) { 
                 // The loop runs to PageXdiv inclusive, so the right edge gets its own tick and
                 // label.
                 for (i = 0; i <= PageXdiv; i++)
@@ -1500,7 +1500,7 @@ namespace Labdaq7
         {
             int pagexdiv;
             
-            if (GraphCom.GraphConfig[gPanelNo, 0].BgType == GraphDef.enumBottomGridType.floatValue)
+            if (GraphCom.GraphConfig[gPanelNo, 0].BgType == GraphDef.enumGridType.Linear)
             {
                 if (MsrChannel.GDataChannel[cgHandle].CgType == 0)
                 {

@@ -1,11 +1,7 @@
 using System;
+using Talrabex;
 using System.Drawing;
 using System.Windows.Forms;
-using NationalInstruments.Analysis.Signals;
-using NationalInstruments.Analysis.Dsp.Filters;
-using NationalInstruments.Analysis.Math;
-using NationalInstruments.Analysis.Monitoring;
-using NationalInstruments.DAQmx;
 
 namespace Labdaq7
 {

@@ -136,7 +136,7 @@ namespace LabdaqEnv
                 Comports[i].NewLine = "\r";
                 Comports[i].ReadBufferSize = 1024;
 
-                Comports[i].ReceivedBytesThreshold = 1;
+                // ReceivedBytesThreshold keeps its default of 1: nothing handles DataReceived, and Mono's setter throws.
             }
 
         }

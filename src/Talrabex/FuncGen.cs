@@ -1,4 +1,5 @@
 using System;
+using Labdaq7;
 
 namespace Talrabex
 {

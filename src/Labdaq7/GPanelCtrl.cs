@@ -1,0 +1,266 @@
+using System;
+using Talrabex;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Labdaq7
+{
+    /// <summary>
+    /// グラフパネル: GraphCom.GPanelConfig[gp].YNum 個の GraphCtrl を縦に並べ、下に共通の時間
+    /// スクロールバーを置く。Row r shows graph GraphConfig[gp, MsrWinStart + r].
+    /// </summary>
+    public partial class GPanelCtrl : UserControl
+    {
+        int gPanelNo;                           // Panel number
+        int gChannelNo;                         // Channel group number
+
+        /// <summary>
+        /// The time scroll bar is shown until a graph asks to hide it (TimeScrollOffClick).
+        /// </summary>
+        bool TimeScrollOn;
+
+        private GraphCtrl[] GraphCtrls;         // 縦に並べたグラフ
+
+        /// <summary>Initializes a new instance of the GPanelCtrl class.</summary>
+        public GPanelCtrl(int dsHandle, int gpHandle)
+        {
+            gPanelNo = gpHandle;
+
+            // Set the Channel number
+            gChannelNo = clsDataset.Datasets[dsHandle].ChannelGroupHandle;
+
+            TimeScrollOn = true;
+
+            InitializeComponent();
+
+            CreateGraphCtrls();
+        }
+
+        private void CreateGraphCtrls()
+        {
+            int row, gr;
+            int ynum = GraphCom.GPanelConfig[gPanelNo].YNum;
+
+            GraphCtrls = new GraphCtrl[ynum];
+
+            for (row = 0; row < ynum; row++)
+            {
+                gr = GraphCom.GPanelConfig[gPanelNo].MsrWinStart + row;
+
+                // The row number is the control number that GraphCtrl compares with the panel's
+                // CurCtlNo.
+                GraphCtrls[row] = new GraphCtrl(false, gPanelNo, gr, row, gChannelNo, GraphCom.GraphConfig[gPanelNo, gr]);
+                GraphCtrls[row].Name = "graphCtrl" + row.ToString("00");
+                GraphCtrls[row].TitleClick += new GraphDef.TitleClickHandler(GraphCtrl_TitleClick);
+                GraphCtrls[row].CursorMove += new GraphDef.CursorMoveHandler(GraphCtrl_CursorMove);
+                GraphCtrls[row].TimeZoomInClick += new GraphDef.TimeZoomInClickHandler(GraphCtrl_TimeZoomInClick);
+                GraphCtrls[row].TimeZoomOutClick += new GraphDef.TimeZoomOutClickHandler(GraphCtrl_TimeZoomOutClick);
+                GraphCtrls[row].TimeScrollOnClick += new GraphDef.TimeScrollOnClickHandler(GraphCtrl_TimeScrollOnClick);
+                GraphCtrls[row].TimeScrollOffClick += new GraphDef.TimeScrollOffClickHandler(GraphCtrl_TimeScrollOffClick);
+                this.Controls.Add(GraphCtrls[row]);
+            }
+
+            ResizeGraphCtrls();
+        }
+
+        private void GPanelCtrl_Load(object sender, EventArgs e)
+        {
+            BackColor = clsComBase.ComBaseConfig.MainTabBackColor;
+
+            UpdateTimeScrollBar();
+        }
+
+        private void GPanelCtrl_Resize(object sender, EventArgs e)
+        {
+            ResizeGraphCtrls();
+        }
+
+        /// <summary>
+        /// Rows share the height left above the time scroll bar equally and take the full width.
+        /// </summary>
+        private void ResizeGraphCtrls()
+        {
+            int row;
+            int wd = this.ClientSize.Width;
+            int ht = this.ClientSize.Height;
+
+            // Auto scaling in InitializeComponent resizes the panel before the rows exist.
+            if (GraphCtrls == null)
+            {
+                return;
+            }
+
+            if (TimeScrollOn)
+            {
+                ht = ht - hScrollBar1.Height;
+            }
+            ht = ht / GraphCtrls.Length;
+
+            for (row = 0; row < GraphCtrls.Length; row++)
+            {
+                GraphCtrls[row].Location = new Point(0, ht * row);
+                GraphCtrls[row].Size = new Size(wd, ht);
+            }
+        }
+
+        //========= Time scroll bar ===========================================
+        //=====================================================================
+
+        /// <summary>
+        /// The bar follows the first row's graph. The timer and the scroll handler keep the rows
+        /// on the same position.
+        /// </summary>
+        private void UpdateTimeScrollBar()
+        {
+            if (TimeScrollOn == false)
+            {
+                return;
+            }
+            GraphCom.UpdateTimeScrollBarByInternalPos(ref GraphCom.GraphConfig[gPanelNo, GraphCtrls[0].GraphNo], hScrollBar1);
+        }
+
+        private void hScrollBar1_Scroll(object sender, ScrollEventArgs e)
+        {
+            int row;
+            int newPos = e.NewValue;
+
+            // Every row scrolls to the same position. Each grcon is written to GraphCom before the
+            // shared scroll routine and read back afterwards, as GraphCtrl does with its own bar.
+            for (row = 0; row < GraphCtrls.Length; row++)
+            {
+                GraphCtrls[row].MoveGrconToGraphCom();
+                GraphCom.ScrollTimeScrollBar(ref GraphCom.GraphConfig[gPanelNo, GraphCtrls[row].GraphNo], gChannelNo, newPos);
+                GraphCtrls[row].MoveGrconFromGraphCom();
+            }
+            RefreshAllGraph();
+        }
+
+        //========= GraphCtrl events ==========================================
+        //=====================================================================
+
+        private void GraphCtrl_TitleClick(object sender, GraphDef.TitleClickArgs e)
+        {
+            // The clicked row becomes the panel's current control, which GraphCtrl marks in its
+            // title.
+            GraphCom.GPanelConfig[gPanelNo].CurCtlNo = e.CtrlNo;
+            RefreshAllGraph();
+        }
+
+        private void GraphCtrl_CursorMove(object sender, GraphDef.CursorMoveArgs e)
+        {
+            int row, gr;
+            GraphCtrl src = (GraphCtrl)sender;
+
+            src.MoveGrconToGraphCom();
+
+            // With a common time axis the cursor belongs to the axis (GraphCom.CopyGridBottom
+            // copies it with the bottom grid), so the moved cursor goes to every row.
+            if (GraphCom.GPanelConfig[gPanelNo].XDivMode != GPanelDef.enumDivMode.Common)
+            {
+                return;
+            }
+
+            for (row = 0; row < GraphCtrls.Length; row++)
+            {
+                if (GraphCtrls[row] == src)
+                {
+                    continue;
+                }
+                gr = GraphCtrls[row].GraphNo;
+                GraphCtrls[row].MoveGrconToGraphCom();
+                // Cursor 0 is CursorPosition1, any other number CursorPosition2, as in GraphCtrl.
+                if (GraphCom.GPanelConfig[gPanelNo].CurCursorNo == 0)
+                {
+                    GraphCom.GraphConfig[gPanelNo, gr].CursorPosition1 = GraphCom.GraphConfig[gPanelNo, src.GraphNo].CursorPosition1;
+                }
+                else
+                {
+                    GraphCom.GraphConfig[gPanelNo, gr].CursorPosition2 = GraphCom.GraphConfig[gPanelNo, src.GraphNo].CursorPosition2;
+                }
+                GraphCtrls[row].MoveGrconFromGraphCom();
+                GraphCtrls[row].GrpPicture.Invalidate();
+            }
+        }
+
+        private void GraphCtrl_TimeZoomInClick(object sender, EventArgs e)
+        {
+            ZoomTimeGrid(GraphDef.enumZoomMode.In);
+        }
+
+        private void GraphCtrl_TimeZoomOutClick(object sender, EventArgs e)
+        {
+            ZoomTimeGrid(GraphDef.enumZoomMode.Out);
+        }
+
+        private void GraphCtrl_TimeScrollOnClick(object sender, EventArgs e)
+        {
+            TimeScrollOn = true;
+            hScrollBar1.Visible = true;
+            UpdateTimeScrollBar();
+            ResizeGraphCtrls();
+        }
+
+        private void GraphCtrl_TimeScrollOffClick(object sender, EventArgs e)
+        {
+            TimeScrollOn = false;
+            hScrollBar1.Visible = false;
+            ResizeGraphCtrls();
+        }
+
+        /// <summary>
+        /// Zooms the time (bottom) axis of every row with the same calls GraphCtrl uses for its own
+        /// bottom axis, which it does itself only when the panel's XDivMode is not Common.
+        /// </summary>
+        private void ZoomTimeGrid(GraphDef.enumZoomMode zoom)
+        {
+            int row, gr;
+
+            for (row = 0; row < GraphCtrls.Length; row++)
+            {
+                gr = GraphCtrls[row].GraphNo;
+                GraphCtrls[row].MoveGrconToGraphCom();
+                GraphCom.ZoomGraphGridDiv(ref GraphCom.GraphConfig[gPanelNo, gr], gChannelNo, GraphDef.enumGridClass.Bottom, zoom);
+                GraphCom.SetGraphGridControlItemByDiv(ref GraphCom.GraphConfig[gPanelNo, gr], gChannelNo, GraphDef.enumGridClass.Bottom);
+                GraphCom.MoveGraphGridBySetValueMid(ref GraphCom.GraphConfig[gPanelNo, gr], gChannelNo,
+                                                        GraphDef.enumGridClass.Bottom, 0, System.DateTime.MinValue);
+                GraphCtrls[row].MoveGrconFromGraphCom();
+            }
+            UpdateTimeScrollBar();
+            RefreshAllGraph();
+        }
+
+        //========= Public ====================================================
+        //=====================================================================
+
+        public void UpdateGrCtrl()
+        {
+            MoveGrconFromGraphCom();
+            ResizeGraphCtrls();
+            RefreshAllGraph();
+        }
+
+        public void MoveGrconFromGraphCom()
+        {
+            int row;
+
+            for (row = 0; row < GraphCtrls.Length; row++)
+            {
+                GraphCtrls[row].MoveGrconFromGraphCom();
+            }
+            UpdateTimeScrollBar();
+        }
+
+        /// <summary>Trigger a refresh</summary>
+        public void RefreshAllGraph()
+        {
+            int row;
+
+            // Invalidating the panel alone does not repaint the graphs, which draw in their
+            // PictureBox.
+            for (row = 0; row < GraphCtrls.Length; row++)
+            {
+                GraphCtrls[row].GrpPicture.Invalidate();
+            }
+        }
+    }
+}
