@@ -385,6 +385,7 @@ namespace Labdaq7
 					FirConf[FIR_TYPE_HPF].DimensionMode = DimensionMode;
 					FirConf[FIR_TYPE_HPF].Dimension = Dimension;
 					FirConf[FIR_TYPE_HPF].ElimWidthFreq = ElimWidthFreq;
+					FirConf[FIR_TYPE_HPF].ElimWidthNorm = ElimWidthNorm;
 					//
 					CheckFirFilter.FilterType = DspCommon.TFilterType.ftHPF;
 					CheckFirFilter.FreqSampling = MainConfig.SamplingFreq;

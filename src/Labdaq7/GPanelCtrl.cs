@@ -47,6 +47,11 @@ namespace Labdaq7
             {
                 gr = GraphCom.GPanelConfig[gPanelNo].MsrWinStart + row;
 
+                // The axes' scroll ranges and the cursors' range come from the channel data, as
+                // set up for the graph's own divisions.
+                GraphCom.SetupGraphGridWithDivByDataChannel(ref GraphCom.GraphConfig[gPanelNo, gr], gChannelNo);
+                GraphCom.SetupGraphCursorOfGraphCtrl(ref GraphCom.GraphConfig[gPanelNo, gr], gChannelNo);
+
                 // The row number is the control number that GraphCtrl compares with the panel's
                 // CurCtlNo.
                 GraphCtrls[row] = new GraphCtrl(false, gPanelNo, gr, row, gChannelNo, GraphCom.GraphConfig[gPanelNo, gr]);

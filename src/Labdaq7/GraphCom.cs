@@ -2622,6 +2622,11 @@ namespace Labdaq7
                 strbuff += MyCsBase.ColorToString(GraphConfig[gpHandle, cIndex].BackColor);
                 sw.WriteLine(strbuff);
 
+                // 列数 (the digital panel's columns)
+                strbuff = "XDivNum:";
+                strbuff += GraphConfig[gpHandle, cIndex].XDivNum.ToString();
+                sw.WriteLine(strbuff);
+
             }
             finally
             {
@@ -2714,6 +2719,9 @@ namespace Labdaq7
                                         break;
                                     case 7:
                                         GraphConfig[gpHandle, cIndex].BackColor = MyCsBase.StringToColor(wstr1);
+                                        break;
+                                    case 8:
+                                        GraphConfig[gpHandle, cIndex].XDivNum = MyCsBase.StrToInt(wstr1);
                                         break;
                                 }
                                 break;

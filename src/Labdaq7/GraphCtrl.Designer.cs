@@ -19,6 +19,8 @@ namespace Labdaq7
             this.contextMenuStrip1 = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.setGraphBaseToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.setLeftAxisToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.setRightAxisToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.setBottomtAxisToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.setChannelDrawToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItem1 = new System.Windows.Forms.ToolStripSeparator();
             this.LeftRangeUpToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -32,12 +34,14 @@ namespace Labdaq7
             this.contextMenuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.setGraphBaseToolStripMenuItem,
             this.setLeftAxisToolStripMenuItem,
+            this.setRightAxisToolStripMenuItem,
+            this.setBottomtAxisToolStripMenuItem,
             this.setChannelDrawToolStripMenuItem,
             this.toolStripMenuItem1,
             this.LeftRangeUpToolStripMenuItem,
             this.LeftRangeDownToolStripMenuItem});
             this.contextMenuStrip1.Name = "contextMenuStrip1";
-            this.contextMenuStrip1.Size = new System.Drawing.Size(209, 120);
+            this.contextMenuStrip1.Size = new System.Drawing.Size(209, 164);
             // 
             // setGraphBaseToolStripMenuItem
             // 
@@ -52,6 +56,20 @@ namespace Labdaq7
             this.setLeftAxisToolStripMenuItem.Size = new System.Drawing.Size(208, 22);
             this.setLeftAxisToolStripMenuItem.Text = "グラフ軸設定";
             this.setLeftAxisToolStripMenuItem.Click += new System.EventHandler(this.setLeftAxisToolStripMenuItem_Click);
+            // 
+            // setRightAxisToolStripMenuItem
+            // 
+            this.setRightAxisToolStripMenuItem.Name = "setRightAxisToolStripMenuItem";
+            this.setRightAxisToolStripMenuItem.Size = new System.Drawing.Size(208, 22);
+            this.setRightAxisToolStripMenuItem.Text = "グラフY軸(右)設定";
+            this.setRightAxisToolStripMenuItem.Click += new System.EventHandler(this.setRightAxisToolStripMenuItem_Click);
+            // 
+            // setBottomtAxisToolStripMenuItem
+            // 
+            this.setBottomtAxisToolStripMenuItem.Name = "setBottomtAxisToolStripMenuItem";
+            this.setBottomtAxisToolStripMenuItem.Size = new System.Drawing.Size(208, 22);
+            this.setBottomtAxisToolStripMenuItem.Text = "グラフX軸設定";
+            this.setBottomtAxisToolStripMenuItem.Click += new System.EventHandler(this.setBottomtAxisToolStripMenuItem_Click);
             // 
             // setChannelDrawToolStripMenuItem
             // 
@@ -109,6 +127,8 @@ namespace Labdaq7
         private System.Windows.Forms.ContextMenuStrip contextMenuStrip1;
         private System.Windows.Forms.ToolStripMenuItem setGraphBaseToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem setLeftAxisToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem setRightAxisToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem setBottomtAxisToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem setChannelDrawToolStripMenuItem;
         private System.Windows.Forms.ToolStripSeparator toolStripMenuItem1;
         private System.Windows.Forms.ToolStripMenuItem LeftRangeUpToolStripMenuItem;

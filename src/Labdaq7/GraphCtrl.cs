@@ -415,12 +415,15 @@ namespace Labdaq7
         {
             fmSetGraphWindowRight frm_right = null;
             frm_right = new fmSetGraphWindowRight(GPanelNo,GraphNo,GChannelNo);
+            MoveGrconToGraphCom();
 
             // グラフｙ軸（右）ダイアログ処理
             if (frm_right.ShowDialog() == DialogResult.OK)
             {
+                MoveGrconFromGraphCom();
                 GraphCom.SetGraphGridControlItemByDiv(ref grcon, GChannelNo, GraphDef.enumGridClass.Right);
                 GraphCom.MoveNearPositionGraphGridByInternalBase(ref grcon, GChannelNo, GraphDef.enumGridClass.Right);
+                MoveGrconToGraphCom();
 
                 UpdateGraphConfig();
             }
@@ -430,12 +433,15 @@ namespace Labdaq7
         {
             fmSetGraphWindowBottom frm_bottom = null;
             frm_bottom = new fmSetGraphWindowBottom(GPanelNo,GraphNo,GChannelNo);
+            MoveGrconToGraphCom();
 
             // グラフｘ軸ダイアログ処理
             if (frm_bottom.ShowDialog() == DialogResult.OK)
             {
+                MoveGrconFromGraphCom();
                 GraphCom.SetGraphGridControlItemByDiv(ref grcon, GChannelNo, GraphDef.enumGridClass.Bottom);
                 GraphCom.MoveNearPositionGraphGridByInternalBase(ref grcon, GChannelNo, GraphDef.enumGridClass.Bottom);
+                MoveGrconToGraphCom();
 
                 UpdateGraphConfig();
             }

@@ -1715,25 +1715,24 @@ namespace Labdaq7
                     {
                         GDataChannel[cgHandle].DataNum = dataNum;
                     }
-                    // Each FFT channel gets a new array of one frame; the old samples are dropped.
-                    DataChannel[cgHandle, ch].DataDbl = new double[dataNum];  // 取得データ実数 
-                    DataChannel[cgHandle, ch].DataNumMax = dataNum;     // データ配列数＝今回のデータ取得数
+                    // Each appended channel is created with an array of one frame, as the
+                    // filter path does.
                     channelUnit = DataChannel[inputCgHandle, inputChannel].UnitName;
                     channelSymbol = DataChannel[inputCgHandle, inputChannel].SymbolName;
                     SetChannelUnit(cgHandle, ch, channelUnit, channelSymbol);
+                    CreateChannel(cgHandle, ch, DateTime.Now, dataNum, channelUnit, channelSymbol);
 
                     ch = outputChB;
                     if (dataNum > GDataChannel[cgHandle].DataNum)
                     {
                         GDataChannel[cgHandle].DataNum = dataNum;
                     }
-                    DataChannel[cgHandle, ch].DataDbl = new double[dataNum];  // 取得データ実数 
-                    DataChannel[cgHandle, ch].DataNumMax = dataNum;     // データ配列数＝今回のデータ取得数
                     // Both appended channels take the input's unit, and the phase channel's code
                     // is changed below.
                     channelUnit = DataChannel[inputCgHandle, inputChannel].UnitName;
                     channelSymbol = DataChannel[inputCgHandle, inputChannel].SymbolName;
                     SetChannelUnit(cgHandle, ch, channelUnit, channelSymbol);
+                    CreateChannel(cgHandle, ch, DateTime.Now, dataNum, channelUnit, channelSymbol);
 
                     // Set after SetChannelUnit, so the phase channel's unit code 20 replaces the
                     // 100 + ch slot that call assigned.
@@ -2092,8 +2091,8 @@ namespace Labdaq7
                     {
                         return (false);
                     }
-                    // Append only claims the next slot number and raises the count. The channel
-                    // itself is set up by CreateSignal.
+                    // Append takes the next slot and raises the count; the channel is created
+                    // here, as the filter path does, and CreateSignal fills it.
                     ch = MsrChannel.GDataChannel[cgHandle].ChannelNum;
                     MsrChannel.GDataChannel[cgHandle].ChannelNum++;
 
@@ -2102,6 +2101,7 @@ namespace Labdaq7
                     {
                         GDataChannel[cgHandle].DataNum = dataNum;
                     }
+                    CreateChannel(cgHandle, ch, DateTime.Now, dataNum, clsDataset.CurFuncGen.FuncGenConfig.SignalUnit, clsDataset.CurFuncGen.FuncGenConfig.SignalUnit);
                     break;
             }
             // The generated signal fills the channel prepared above.
@@ -2250,6 +2250,47 @@ namespace Labdaq7
                 text = new string(MsrFile.LabChartChannel[chartHandle, ch].Units);
                 // Each channel takes its own trimmed unit.
                 SetChannelUnit(cgHandle, ch, text.Trim(), text.Trim());
+            }
+            return (true);
+        }
+
+        /// <summary>
+        /// チャンネル群データEDFデータファイル展開データを作成
+        /// Create channel group EDF file data
+        /// </summary>
+        /// <param name="cgHandle"></param>
+        /// <param name="edfHandle"></param>
+        public static bool CreateChannelGroupEdf(int cgHandle, int edfHandle)
+        {
+            int ch;
+
+            // Make Channel config area
+            string cgName = "EDFデータ";    // データ群名 
+            int channelNum = MsrFile.EdfHdrList[edfHandle].edfsignals;     // データ群中のチャンネル数＝配列数（アノテーション以外の信号）
+            // A group has one x step, so the first signal gives the length and the interval (the
+            // record duration over its samples per record).
+            int dataNum = (int)MsrFile.EdfSignalParamList[edfHandle][0].smpInFile;          // 表示対象データ部のサンプル総数＝取得データ総数
+            int cgType = CGTYPE_TIME;        // 波形横軸単位（CGTYPE_TIME=0、CGTYPE_FREQ=1）
+            double interval = MsrFile.EdfHdrBlockList[edfHandle].dataRecordDuration / MsrFile.EdfSignalParamList[edfHandle][0].smpInDatarecord;      // 横軸単位1変化（時間間隔:sec、周波数:Hz）
+            string channelUnit = MsrFile.EdfSignalParamList[edfHandle][0].physdimension.Trim();
+
+            CreateChannelGroup(cgHandle, cgName, channelNum, dataNum, cgType, interval, channelUnit, channelUnit);
+
+            GDataChannel[cgHandle].StartTime = new DateTime(MsrFile.EdfHdrList[edfHandle].startdateYear,
+                                                        MsrFile.EdfHdrList[edfHandle].startdateMonth,
+                                                        MsrFile.EdfHdrList[edfHandle].startdateDay,
+                                                        MsrFile.EdfHdrList[edfHandle].starttimeHour,
+                                                        MsrFile.EdfHdrList[edfHandle].starttimeMinute,
+                                                        MsrFile.EdfHdrList[edfHandle].starttimeSecond);
+            for (ch = 0; ch < GDataChannel[cgHandle].ChannelNum; ch++)
+            {
+                DataChannel[cgHandle, ch].Name = MsrFile.EdfSignalParamList[edfHandle][ch].label.Trim();
+                SetChannelUnit(cgHandle, ch, MsrFile.EdfSignalParamList[edfHandle][ch].physdimension.Trim(), MsrFile.EdfSignalParamList[edfHandle][ch].physdimension.Trim());
+            }
+            // The samples are read from each signal's read position: a reload starts again at 0.
+            for (ch = 0; ch < MsrFile.EdfHdrBlockList[edfHandle].edfsignals; ch++)
+            {
+                MsrFile.EdfSignalParamBlockList[edfHandle][ch].samplePntr = 0;
             }
             return (true);
         }

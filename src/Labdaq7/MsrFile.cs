@@ -3847,6 +3847,7 @@ namespace Labdaq7 {
                                                         {
                                                             AnnotationsBlockList[hdl][EdfHdrBlockList[hdl].annotsInFile].duration = "";
                                                         }
+                                                        scratchpad[pos] = 0;     //'区切りの位置で文字列を終える
                                                         text = MyCsBase.ConvertToStringFromByte(scratchpad);
                                                         AnnotationsBlockList[hdl][EdfHdrBlockList[hdl].annotsInFile].annotation = text;
                                                         AnnotationsBlockList[hdl][EdfHdrBlockList[hdl].annotsInFile].onset = EdflibGetLongTime(timeInTxt);
@@ -3868,6 +3869,7 @@ namespace Labdaq7 {
                                             }
                                             if (onset == 0)
                                             {
+                                                scratchpad[pos] = 0;     //'区切りの位置で文字列を終える
                                                 if (EdflibIsOnsetNumber(scratchpad) != 0)
                                                 {
                                                     error = 36;
@@ -3985,7 +3987,8 @@ namespace Labdaq7 {
         {
             int i, len;
             int dotCount = 0;
-            len = str.Length;
+            //'NUL までの文字列を調べる
+            len = MyCsBase.ConvertToStringFromByte(str).Length;
             if (len == 0)
             {
                 return 1;
@@ -4017,7 +4020,8 @@ namespace Labdaq7 {
         {
             int i, len;
             int dotCount = 0;
-            len = byteBuff.Length;
+            //'NUL までの文字列を調べる
+            len = MyCsBase.ConvertToStringFromByte(byteBuff).Length;
             if (len < 2)
             {
                 return 1;

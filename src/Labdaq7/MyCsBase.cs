@@ -1944,12 +1944,12 @@ namespace Labdaq7 {
                     {
                         if (clcnt > 10)
                             break;
-                        //デリミタ=コンマでチェック
+                        //デリミタ=コンマでチェック (区切りの数は項目数-1)
                         fid = line.Split(',');
-                        commaCnt = commaCnt + fid.Length;
+                        commaCnt = commaCnt + fid.Length - 1;
                         //デリミタ=Tabでチェック
                         fid = line.Split('\t');
-                        tabCnt = tabCnt + fid.Length;
+                        tabCnt = tabCnt + fid.Length - 1;
                         clcnt++;
                     }
                 }

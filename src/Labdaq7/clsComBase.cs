@@ -3746,6 +3746,7 @@ namespace Labdaq7
                                             j].Unit;
                                         GraphCom.GraphConfig[gp, j].LgUnitSymbol = MsrChannel.DataChannel[gHandle,
                                             j].UnitSymbol;
+                                        DaqControl.InitialGraphConfigLeft(ref GraphCom.GraphConfig[gp, j], j, gHandle);
                                         // The Bg grid is a date-time grid with BgDateTimeDiv of 3;
                                         // BgMode is set to Linear as well.
                                         GraphCom.GraphConfig[gp, j].BgType

@@ -677,8 +677,9 @@ namespace Labdaq7
             Datasets[ds].Title = title;
             Datasets[ds].Comment = comment;
             Datasets[ds].DataType = datatype;
-            // DataTypeHandle is always written as 0, whatever dataHandle the caller passed in.
-            Datasets[ds].DataTypeHandle = 0;
+            // DataTypeHandle keeps the file handle the caller passed in, so Delete/Update act on
+            // that file slot.
+            Datasets[ds].DataTypeHandle = dataHandle;
             Datasets[ds].ChannelGroupHandle = cgHandle;
 
             switch (datatype)
@@ -737,6 +738,16 @@ namespace Labdaq7
 
                     break;
 
+                case DSTYPE_EDF:
+
+                    MsrChannel.CreateChannelGroupEdf(cgHandle, dataHandle);
+                    if (MsrFile.LoadPhysicalDataEdfFile(dataHandle, cgHandle) == false)
+                    {
+                        return (-1);
+                    }
+                    MsrChannel.GetChannelGroupDataMaxMin(cgHandle);
+
+                    break;
 
                 case DSTYPE_FILTER:
 
@@ -963,6 +974,15 @@ namespace Labdaq7
 
                     MsrChannel.CreateChannelGroupChart(cgHandle, handle);
                     if (MsrFile.LoadDataLabChartFile(handle, cgHandle) == false)
+                    {
+                        return false;
+                    }
+                    break;
+
+                case DSTYPE_EDF:
+
+                    MsrChannel.CreateChannelGroupEdf(cgHandle, handle);
+                    if (MsrFile.LoadPhysicalDataEdfFile(handle, cgHandle) == false)
                     {
                         return false;
                     }

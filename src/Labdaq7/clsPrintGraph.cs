@@ -549,6 +549,8 @@ namespace Labdaq7
             gr = e.Graphics;
             gr.PageUnit = GraphicsUnit.Millimeter;
             ooo = e.PageSettings.PrintableArea;
+            // Mono gives no printable area (empty): the paper size, in the same unit, is used then.
+            if (ooo.IsEmpty) ooo = new RectangleF(0, 0, e.PageSettings.PaperSize.Width, e.PageSettings.PaperSize.Height);
             if (e.PageSettings.Landscape == true)
             {
                 // PrintableArea is in hundredths of an inch, and 0.254 converts it to millimetres

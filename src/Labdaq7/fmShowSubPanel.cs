@@ -58,6 +58,8 @@ namespace Labdaq7
 
         private void fmShowSubPanel_Resize(object sender, EventArgs e)
         {
+            // Auto scaling in InitializeComponent resizes the form before Load makes the page.
+            if (EventOff) return;
             ResizeMainform();
         }
 
@@ -132,14 +134,14 @@ namespace Labdaq7
 
             if (DaqControl.SamplingFreeRun == 0 && DaqControl.AutoXScrollOn)
             {
-                // Runs on through both panel loops, so the second group's entries in GpanelHandle
-                // follow the first group's.
+                // Runs on through both panel loops, so the second group's entries in
+                // WinGpanelHandle follow the first group's, as CreateGpanelControl made them.
                 int gctrlHandle = 0;
                 int j;
 
                 for (i = 0; i < clsDataset.Datasets[DsHandle].WinGPanelNum; ++i)
                 {
-                    graphHandle = clsDataset.Datasets[DsHandle].GpanelHandle[gctrlHandle];
+                    graphHandle = clsDataset.Datasets[DsHandle].WinGpanelHandle[gctrlHandle];
                     for (j = 0; j < MsrChannel.GDataChannel[chanGHandle].ChannelNum; j++)
                     {
                         // Per channel: refresh the bottom-axis data range from the channel data,
@@ -191,9 +193,9 @@ namespace Labdaq7
 
                 // Second-group panels get the per-channel scroll only. Their positions and maxima
                 // are not aligned across channels.
-                for (i = 0; i < clsDataset.Datasets[DsHandle].GPanelNum2; ++i)
+                for (i = 0; i < clsDataset.Datasets[DsHandle].WinGPanelNum2; ++i)
                 {
-                    graphHandle = clsDataset.Datasets[DsHandle].GpanelHandle[gctrlHandle];
+                    graphHandle = clsDataset.Datasets[DsHandle].WinGpanelHandle[gctrlHandle];
                     for (j = 0; j < MsrChannel.GDataChannel[chanGHandle].ChannelNum; j++)
                     {
                         GraphCom.SetGraphGridDataMaxMinByChannnelDataMaxMin(ref GraphCom.GraphConfig[graphHandle, j], chanGHandle,

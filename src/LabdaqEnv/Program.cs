@@ -36,6 +36,7 @@ namespace LabdaqEnv
             GraphCom.Initial();
             clsDataset.InitialDatasets();
             FftAnalyze.Initial();
+            DspFiler.InitialLabFilter();
 
             DaqControl.Initial();
             DaqControl.InitialDevice();

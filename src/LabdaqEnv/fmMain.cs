@@ -146,7 +146,110 @@ namespace LabdaqEnv
         private void GPanel2Menu1Click(object sender, GraphDef.GPanel2Menu1ClickArgs e)
         {
             fmShowSubPanel fm = new fmShowSubPanel(e.DsHandle, e.GPanelNo, e.GraphNo, e.GChannelNo, 0);
+            // 別ウインドウに出ている間、そのデジタルパネルは「別ウインドウにする」を出さない (GPanelCtrl2_Load)
+            clsDataset.Datasets[e.DsHandle].SubWindowIndex = fm.WinHandle;
+            fm.FormClosed += (s, a) => clsDataset.Datasets[e.DsHandle].SubWindowIndex = -1;
             fm.Show();
+        }
+
+        /// <summary>
+        /// 表示中のタブのデータセット
+        /// </summary>
+        private int CurrentDsHandle()
+        {
+            return (int)tabControl1.SelectedTab.Tag;
+        }
+
+        /// <summary>
+        /// データ一覧のウインドウ
+        /// </summary>
+        private SheetCtrl ShowDataListWindow(string title)
+        {
+            Form fm = new Form();
+            SheetCtrl sheet = new SheetCtrl(clsDataset.Datasets[CurrentDsHandle()].ChannelGroupHandle);
+            fm.Text = title;
+            fm.Size = new Size(900, 600);
+            sheet.Dock = DockStyle.Fill;
+            fm.Controls.Add(sheet);
+            fm.Show();
+            return sheet;
+        }
+
+        /// <summary>
+        /// 表示中データセットのデータ一覧
+        /// </summary>
+        internal SheetCtrl ShowDataList()
+        {
+            SheetCtrl sheet = ShowDataListWindow(clsDataset.Datasets[CurrentDsHandle()].Title);
+            sheet.LoadMsrDataList();
+            return sheet;
+        }
+
+        private void DataListMenu_Click(object sender, EventArgs e)
+        {
+            ShowDataList();
+        }
+
+        private void CsvListMenu_Click(object sender, EventArgs e)
+        {
+            OpenFileDialog dlg = new OpenFileDialog();
+            dlg.InitialDirectory = clsComBase.DataSaveFolder;
+            dlg.Filter = "CSV (*.csv)|*.csv|すべてのファイル|*.*";
+            if (dlg.ShowDialog() == DialogResult.OK)
+            {
+                ShowDataListWindow(dlg.FileName).LoadTextFile(dlg.FileName, SheetCtrl.enumTextFileDelimiter.Csv, 0, 0);
+            }
+        }
+
+        /// <summary>
+        /// 表示中データセットのグラフの印刷 (1ページずつ clsPrintGraph が描く)
+        /// </summary>
+        internal System.Drawing.Printing.PrintDocument CreatePrintDocument()
+        {
+            int ds = CurrentDsHandle();
+            System.Drawing.Printing.PrintDocument doc = new System.Drawing.Printing.PrintDocument();
+            doc.DocumentName = clsDataset.Datasets[ds].Title;
+            // ページ数は1ページ目で求め直す
+            doc.BeginPrint += (s, a) => clsPrintGraph.PageInitial = false;
+            doc.PrintPage += (s, a) =>
+            {
+                clsPrintGraph.PrintGraph(ds, a);
+                clsPrintGraph.PageCurrent++;
+                a.HasMorePages = clsPrintGraph.PageCurrent < clsPrintGraph.PageMax;
+            };
+            return doc;
+        }
+
+        private void PrintPreviewMenu_Click(object sender, EventArgs e)
+        {
+            PrintPreviewDialog dlg = new PrintPreviewDialog();
+            dlg.Document = CreatePrintDocument();
+            dlg.ShowDialog();
+        }
+
+        /// <summary>
+        /// 計測データセットをグラフだけの表示にする / 元に戻す
+        /// </summary>
+        private void GraphOnlyMenu_Click(object sender, EventArgs e)
+        {
+            int ds = clsDataset.CurAdDsHandle;
+            if (GraphOnlyMenu.Checked)
+            {
+                clsComBase.ChangeDatasetMainWindowView(ds);
+            }
+            else
+            {
+                clsComBase.BackupDatasetMainWindowView(ds);
+            }
+            // 表示しなくなったパネルを隠し、残りを置き直す
+            for (int i = 0; i < clsDataset.GPANEL_SUB_MAX; i++)
+            {
+                if (GpanelCtrls2[ds, i] != null) GpanelCtrls2[ds, i].Visible = i < clsDataset.Datasets[ds].GPanelNum2;
+            }
+            foreach (TabPage page in tabControl1.TabPages)
+            {
+                if ((int)page.Tag == ds) PlaceGPanelControl(ds, page);
+            }
         }
 
         /// <summary>
@@ -165,6 +268,7 @@ namespace LabdaqEnv
                 {
                     GraphCom.SetGraphGridDataMaxMinByChannnelDataMaxMin(ref GraphCom.GraphConfig[gp, j], cg,
                         GraphDef.enumGridClass.Bottom);
+                    GraphCom.SetGraphGridControlItemByDiv(ref GraphCom.GraphConfig[gp, j], cg, GraphDef.enumGridClass.Bottom);
                     GraphCom.AutoScrollGraphXpos(ref GraphCom.GraphConfig[gp, j], cg);
                     GraphCom.MoveGraphGridByPosition(ref GraphCom.GraphConfig[gp, j], cg,
                         GraphDef.enumGridClass.Bottom);
@@ -208,7 +312,7 @@ namespace LabdaqEnv
         /// <summary>
         /// 計測データをCSVで保存する
         /// </summary>
-        private void SaveAdData(string fname, bool autosave)
+        internal void SaveAdData(string fname, bool autosave)
         {
             int cg = clsDataset.Datasets[clsDataset.CurAdDsHandle].ChannelGroupHandle;
             bool res;
@@ -309,6 +413,245 @@ namespace LabdaqEnv
         {
             DaqControl.ResetZeroBaseScaling();
             Message.DrawMessage("ゼロベースをオフにしました");
+        }
+
+        // ---- データセットとデータファイル (ファイル、データセット メニュー) ----
+
+        /// <summary>
+        /// データファイルを開いてデータセットを作る。種類は拡張子で決める。開けなければ -1
+        /// </summary>
+        internal static int OpenDataFile(string fname)
+        {
+            string title = System.IO.Path.GetFileName(fname);
+            int h;
+
+            if (!System.IO.File.Exists(fname)) return -1;
+            switch (System.IO.Path.GetExtension(fname).ToLower())
+            {
+                case ".dat":
+                    h = MsrFile.AddLabHandle(fname);
+                    if (h == -1) return -1;
+                    if (!MsrFile.LoadHeaderLabdaqFile(h))
+                    {
+                        MsrFile.RemoveLabHandle(h);
+                        return -1;
+                    }
+                    return clsDataset.CreateDataSet(title, fname, clsDataset.DSTYPE_LABDAQ, h, 0, 0);
+                case ".csv":
+                case ".txt":
+                    h = MsrFile.AddTextHandle(fname);
+                    if (h == -1) return -1;
+                    // 区切りはファイルから判定する (タブでなければコンマ)
+                    MsrFile.LoadTextConfig[h].FileType = MyCsBase.CheckTextFileDelimiter(fname) == 1 ?
+                        MsrFile.enumTextFileType.Tab : MsrFile.enumTextFileType.Csv;
+                    if (!MsrFile.LoadHeaderLabdaqTextFile(fname, h))
+                    {
+                        MsrFile.RemoveTextHandle(h);
+                        return -1;
+                    }
+                    return clsDataset.CreateDataSet(title, fname, clsDataset.DSTYPE_TEXT, h, 0, 0);
+                case ".mat":
+                    h = MsrFile.AddMatHandle(fname);
+                    if (h == -1) return -1;
+                    if (!MsrFile.LoadHeaderMatlabFile(h))
+                    {
+                        MsrFile.RemoveMatHandle(h);
+                        return -1;
+                    }
+                    return clsDataset.CreateDataSet(title, fname, clsDataset.DSTYPE_MATLAB, h, 0, 0);
+                case ".bin":
+                    h = MsrFile.AddChartHandle(fname);
+                    if (h == -1) return -1;
+                    if (!MsrFile.LoadHeaderLabChartFile(h))
+                    {
+                        MsrFile.RemoveChartHandle(h);
+                        return -1;
+                    }
+                    return clsDataset.CreateDataSet(title, fname, clsDataset.DSTYPE_LABCHART, h, 0, 0);
+                case ".edf":
+                case ".bdf":
+                    h = MsrFile.LoadDataEdfFile(fname);
+                    if (h == -1) return -1;
+                    return clsDataset.CreateDataSet(title, fname, clsDataset.DSTYPE_EDF, h, 0, 0);
+            }
+            return -1;
+        }
+
+        /// <summary>
+        /// データセットを拡張子の形式 (.csv .dat .mat .bin) で保存する
+        /// </summary>
+        internal static bool SaveDatasetFile(int ds, string fname)
+        {
+            int cg = clsDataset.Datasets[ds].ChannelGroupHandle;
+            int type;
+
+            switch (System.IO.Path.GetExtension(fname).ToLower())
+            {
+                case ".csv": type = clsDataset.DSTYPE_TEXT; break;
+                case ".dat": type = clsDataset.DSTYPE_LABDAQ; break;
+                case ".mat": type = clsDataset.DSTYPE_MATLAB; break;
+                case ".bin": type = clsDataset.DSTYPE_LABCHART; break;
+                default: return false;
+            }
+            // 保存設定を作らない種類 (サンプル波形、EDF、FFT) はチャンネル数 0 のまま
+            MsrFile.SaveTextConfig.ChannelNum = 0;
+            MsrFile.SetupSaveFileConfig(ds, type);
+            if (MsrFile.SaveTextConfig.ChannelNum == 0) return false;
+            try
+            {
+                switch (type)
+                {
+                    case clsDataset.DSTYPE_TEXT:
+                        // この版のテキスト読込 (LoadHeaderLabdaqTextFileEnv) が読む形式
+                        return DaqControl.SaveDataTextFile(fname, false, cg);
+                    case clsDataset.DSTYPE_LABDAQ:
+                        return MsrFile.SaveLaBDAQDataFile(fname, cg);
+                    case clsDataset.DSTYPE_MATLAB:
+                        return MsrFile.SaveDataMatlabFile(fname, MsrFile.SaveTextConfig.MatDatatype, cg);
+                    default:
+                        return MsrFile.SaveDataLabChartFile(fname, MsrFile.SaveTextConfig.ChartDataType, cg);
+                }
+            }
+            catch (System.IO.IOException)
+            {
+                return false;
+            }
+            catch (UnauthorizedAccessException)
+            {
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// データセットを閉じる (計測データセットは閉じない)
+        /// </summary>
+        internal static bool CloseDataset(int ds)
+        {
+            if (ds == clsDataset.CurAdDsHandle) return false;
+            // EDFは同じファイルを開き直せるようにファイル名も解放する
+            if (clsDataset.Datasets[ds].DataType == clsDataset.DSTYPE_EDF)
+            {
+                MsrFile.RemoveEdfHandle(clsDataset.Datasets[ds].DataTypeHandle);
+            }
+            // パネルの設定は次に作るデータセットに持ち越さない
+            for (int i = 0; i < clsDataset.Datasets[ds].GPanelNum + clsDataset.Datasets[ds].GPanelNum2; i++)
+            {
+                GraphCom.InitialGPanel(clsDataset.Datasets[ds].GpanelHandle[i]);
+            }
+            clsDataset.DeleteDataSet(ds);
+            return true;
+        }
+
+        /// <summary>
+        /// データセットを作る: サンプル波形、信号生成、または srcDs の入力チャンネルからフィルタ、積分、FFT
+        /// (設定はコードの初期値)。作れなければ -1
+        /// </summary>
+        internal static int CreateDerivedDataset(int dsType, int srcDs)
+        {
+            string title;
+            int ch;
+
+            switch (dsType)
+            {
+                case clsDataset.DSTYPE_FILTER:
+                    DspFiler.MainConfig.InputDsHandle = srcDs;
+                    ch = DspFiler.MainConfig.InputChannel;
+                    title = DspFiler.MainConfig.OutputDsTitle;
+                    break;
+                case clsDataset.DSTYPE_INTEGRAL:
+                    DspFiler.IntegralConfig.InputDsHandle = srcDs;
+                    ch = DspFiler.IntegralConfig.InputChannel;
+                    title = DspFiler.IntegralConfig.OutputDsTitle;
+                    break;
+                case clsDataset.DSTYPE_FFT:
+                    FftAnalyze.FftAnalyzeConfig.InputDsHandle = srcDs;
+                    ch = FftAnalyze.FftAnalyzeConfig.InputChannel;
+                    title = FftAnalyze.FftAnalyzeConfig.OutputDsTitle;
+                    break;
+                case clsDataset.DSTYPE_FUNCGEN:
+                    return clsDataset.CreateDataSet(clsDataset.CurFuncGen.FuncGenConfig.OutputDsTitle, "", dsType, 0, 0, 0);
+                default:
+                    return clsDataset.CreateDataSet("サンプル波形", "", clsDataset.DSTYPE_SAMPLE, 0, 0, 0);
+            }
+            // 入力チャンネルにデータがなければ作らない
+            if (MsrChannel.DataChannel[clsDataset.Datasets[srcDs].ChannelGroupHandle, ch].DataNum <= 0) return -1;
+            return clsDataset.CreateDataSet(title, clsDataset.Datasets[srcDs].Title, dsType, 0, 0, 0);
+        }
+
+        /// <summary>
+        /// 作ったデータセットをパネル付きのタブで表示する
+        /// </summary>
+        private void ShowNewDataset(int ds, string what)
+        {
+            if (ds == -1)
+            {
+                Message.DrawMessage("データセットを作れませんでした >" + what);
+                return;
+            }
+            Program.SetupDatasetPanels(ds);
+            // チャンネルを表示するグラフは表示範囲をデータに合わせる
+            // (パネル設定のないデータセットのグラフは型25でチャンネルなし: グラフjにチャンネルjを選ぶ)
+            int cg = clsDataset.Datasets[ds].ChannelGroupHandle;
+            for (int i = 0; i < clsDataset.Datasets[ds].GPanelNum + clsDataset.Datasets[ds].GPanelNum2; i++)
+            {
+                int gp = clsDataset.Datasets[ds].GpanelHandle[i];
+                for (int j = 0; j < MsrChannel.GDataChannel[cg].ChannelNum; j++)
+                {
+                    if (GraphCom.GraphConfig[gp, j].LgYChannelNum == 0)
+                    {
+                        GraphCom.GraphConfig[gp, j].LgYChannelNum = 1;
+                        GraphCom.GraphConfig[gp, j].LgYChannel[0] = j;
+                        GraphCom.GraphConfig[gp, j].LgUnit = MsrChannel.DataChannel[cg, j].Unit;
+                        GraphCom.GraphConfig[gp, j].LgUnitSymbol = MsrChannel.DataChannel[cg, j].UnitSymbol;
+                    }
+                    if (GraphCom.GraphConfig[gp, j].LgYChannelNum > 0)
+                    {
+                        GraphCom.SetupGraphGridAutoByDataChannel(ref GraphCom.GraphConfig[gp, j], cg);
+                    }
+                }
+            }
+            AddDatasetTab(ds);
+            Message.DrawMessage("データセットを作りました >" + clsDataset.Datasets[ds].Title);
+        }
+
+        private void OpenMenu_Click(object sender, EventArgs e)
+        {
+            OpenFileDialog dlg = new OpenFileDialog();
+            dlg.InitialDirectory = clsComBase.DataSaveFolder;
+            dlg.Filter = "データファイル|*.dat;*.csv;*.txt;*.mat;*.bin;*.edf;*.bdf|すべてのファイル|*.*";
+            if (dlg.ShowDialog() == DialogResult.OK)
+            {
+                ShowNewDataset(OpenDataFile(dlg.FileName), dlg.FileName);
+            }
+        }
+
+        private void SaveDatasetMenu_Click(object sender, EventArgs e)
+        {
+            SaveFileDialog dlg = new SaveFileDialog();
+            dlg.InitialDirectory = clsComBase.DataSaveFolder;
+            dlg.Filter = "CSV (*.csv)|*.csv|LaBDAQ (*.dat)|*.dat|MATLAB (*.mat)|*.mat|LabChart (*.bin)|*.bin";
+            if (dlg.ShowDialog() == DialogResult.OK)
+            {
+                bool res = SaveDatasetFile(CurrentDsHandle(), dlg.FileName);
+                Message.DrawMessage((res ? "保存しました >" : "保存できませんでした >") + dlg.FileName);
+            }
+        }
+
+        private void CloseDatasetMenu_Click(object sender, EventArgs e)
+        {
+            int ds = CurrentDsHandle();
+            if (!CloseDataset(ds))
+            {
+                Message.DrawMessage("計測データセットは閉じられません");
+                return;
+            }
+            RemoveDatasetTab(ds);
+        }
+
+        private void DatasetMenuItem_Click(object sender, EventArgs e)
+        {
+            ToolStripMenuItem item = (ToolStripMenuItem)sender;
+            ShowNewDataset(CreateDerivedDataset((int)item.Tag, CurrentDsHandle()), item.Text);
         }
     }
 }

@@ -3,9 +3,16 @@ using Xunit;
 
 namespace LabdaqEnv.Tests
 {
-    public class ArOperationTests
+    public class ArOperationTests : System.IDisposable
     {
         private const int CG = 0;
+
+        // The program never turns the operation channels on: leave them off for the other tests.
+        public void Dispose()
+        {
+            DaqControl.ArOperationOn = false;
+            DaqControl.ArOperationChannelNum = 0;
+        }
 
         // One board (9 AD channels, CH1..CH9) and two operation channels, channels 9 and 10
         // (CH10, CH11), made the way the AD dataset makes them (clsDataset.CreateDataSet, DSTYPE_AD).
