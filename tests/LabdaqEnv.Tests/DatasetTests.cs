@@ -8,7 +8,7 @@ namespace LabdaqEnv.Tests
 {
     // Data sets and data files through the main window's own methods (fmMain.OpenDataFile,
     // SaveDatasetFile, CloseDataset, CreateDerivedDataset). Needs the board stand-ins for the start.
-    public class DatasetTests
+    public class DatasetTests : StandInTest
     {
         private static readonly string Tmp = Path.Combine(Path.GetTempPath(), "DatasetTests");
 

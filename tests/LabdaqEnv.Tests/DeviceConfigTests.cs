@@ -1,12 +1,11 @@
 using System;
-using System.IO.Ports;
 using System.Windows.Forms;
 using Xunit;
 
 namespace LabdaqEnv.Tests
 {
     // Needs the board stand-ins: run under stubs/run-with-boards.sh 2 -- ...
-    public class DeviceConfigTests
+    public class DeviceConfigTests : StandInTest
     {
         private static T Ctl<T>(Form fm, string name) where T : Control
         {
@@ -17,10 +16,6 @@ namespace LabdaqEnv.Tests
         [Fact]
         public void StorageIntervalWrittenToBoardReadsBack()
         {
-            // The search opens every listed port: outside the stand-ins that would be the console.
-            string[] ports = SerialPort.GetPortNames();
-            Assert.True(ports.Length >= 2 && Array.TrueForAll(ports, p => p.StartsWith("/dev/ttyUSB")),
-                "run under stubs/run-with-boards.sh 2");
             OmuronEnv.InitialConfig();
             OmuronEnv.GetSensorDeviceList();
 

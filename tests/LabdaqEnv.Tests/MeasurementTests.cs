@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using System.Globalization;
 using System.IO;
-using System.IO.Ports;
 using System.Linq;
 using System.Runtime.ExceptionServices;
 using System.Threading;
@@ -14,24 +13,15 @@ namespace LabdaqEnv.Tests
 {
     // Needs the board stand-ins: run under stubs/run-with-boards.sh 2 -- ...
     // Runs under Mono: a MessageBox there is a form of its own, which a timer can close.
-    public class MeasurementTests
+    public class MeasurementTests : StandInTest
     {
         private static T Ctl<T>(Form fm, string name) where T : Control
         {
             return (T)fm.Controls.Find(name, true)[0];
         }
 
-        // The search opens every listed port: outside the stand-ins that would be the console.
-        private static void AssertStandIns()
-        {
-            string[] ports = SerialPort.GetPortNames();
-            Assert.True(ports.Length >= 2 && Array.TrueForAll(ports, p => p.StartsWith("/dev/ttyUSB")),
-                "run under stubs/run-with-boards.sh 2");
-        }
-
         private static void FindBoards()
         {
-            AssertStandIns();
             OmuronEnv.InitialConfig();
             OmuronEnv.GetSensorDeviceList();
         }
@@ -79,7 +69,6 @@ namespace LabdaqEnv.Tests
             {
                 if (!File.Exists(Path.Combine(data, f))) File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, f), Path.Combine(data, f));
             }
-            AssertStandIns();
             DaqControl.ArOperationOn = false;       // a fresh start has no operation channels; another test leaves them on
             Program.Startup();
 

@@ -13,7 +13,7 @@ using Xunit;
 namespace LabdaqEnv.Tests
 {
     // The panels on the main window, as a user reaches them. Runs under stubs/run-with-boards.sh 2.
-    public class PanelTests
+    public class PanelTests : StandInTest
     {
         private static int Ds { get { return clsDataset.CurAdDsHandle; } }
         private static int Cg { get { return clsDataset.Datasets[Ds].ChannelGroupHandle; } }

@@ -8,7 +8,7 @@ using Xunit;
 namespace LabdaqEnv.Tests
 {
     // Runs under stubs/run-with-boards.sh (two stand-in boards): the start searches the boards.
-    public class StartupTests : IDisposable
+    public class StartupTests : StandInTest, IDisposable
     {
         private static readonly string[] Samples = { clsComBase.LabdaqDatSampleFilename, clsComBase.LabdaqTxtSampleFilename };
         private readonly bool placed;
