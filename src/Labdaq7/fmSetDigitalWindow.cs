@@ -31,19 +31,7 @@ namespace Labdaq7
         {
             GraphDef.stGraphConfig grcon = GraphCom.GraphConfig[GPanelNo, GraphNo];
 
-            MsrChannel.SetupChannelCheckList(GChannelNo, checkedListBoxChannel, true);
-            for (int i = 0; i < checkedListBoxChannel.Items.Count; i++)
-            {
-                int ch = MyCsBase.StrToInt(checkedListBoxChannel.Items[i].ToString().Substring(0, 3)) - 1;
-                for (int k = 0; k < grcon.LgYChannelNum; k++)
-                {
-                    if (grcon.LgYChannel[k] == ch)
-                    {
-                        checkedListBoxChannel.SetItemChecked(i, true);
-                        break;
-                    }
-                }
-            }
+            fmSetGraphChannel.SetupChannelCheckList(GChannelNo, checkedListBoxChannel, grcon);
 
             checkBoxDigitalValueOn.Checked = (grcon.DigitalValueOn == 1);
             numericUpDownMarkerSize.Value = (decimal)grcon.LChannnelDraw[0].MarkerSize;
@@ -84,7 +72,7 @@ namespace Labdaq7
             int k = 0;
             foreach (int i in checkedListBoxChannel.CheckedIndices)
             {
-                grcon.LgYChannel[k] = MyCsBase.StrToInt(checkedListBoxChannel.Items[i].ToString().Substring(0, 3)) - 1;
+                grcon.LgYChannel[k] = fmSetGraphChannel.GetChannel(checkedListBoxChannel, i);
                 k++;
             }
             grcon.LgYChannelNum = k;

@@ -52,29 +52,35 @@ namespace Labdaq7
                 LineSize[ch] = (int)grcon.LChannnelDraw[k].LineSize;
             }
 
-            MsrChannel.SetupChannelCheckList(GChannelNo, checkedListBoxChannel, true);
-            for (int i = 0; i < checkedListBoxChannel.Items.Count; i++)
-            {
-                ch = GetChannel(i);
-                for (k = 0; k < grcon.LgYChannelNum; k++)
-                {
-                    if (grcon.LgYChannel[k] == ch)
-                    {
-                        checkedListBoxChannel.SetItemChecked(i, true);
-                        break;
-                    }
-                }
-            }
+            SetupChannelCheckList(GChannelNo, checkedListBoxChannel, grcon);
             if (checkedListBoxChannel.Items.Count > 0)
             {
                 checkedListBoxChannel.SelectedIndex = 0;
             }
         }
 
+        // チャンネルの一覧を作り、左軸に表示中のチャンネルをチェックする (fmSetDigitalWindow も使う)
+        internal static void SetupChannelCheckList(int cg, CheckedListBox lst, GraphDef.stGraphConfig grcon)
+        {
+            MsrChannel.SetupChannelCheckList(cg, lst, true);
+            for (int i = 0; i < lst.Items.Count; i++)
+            {
+                if (Array.IndexOf(grcon.LgYChannel, GetChannel(lst, i), 0, grcon.LgYChannelNum) >= 0)
+                {
+                    lst.SetItemChecked(i, true);
+                }
+            }
+        }
+
         // リストの項目のチャンネル番号（項目は1始まり3桁の番号で始まる）
+        internal static int GetChannel(CheckedListBox lst, int index)
+        {
+            return MyCsBase.StrToInt(lst.Items[index].ToString().Substring(0, 3)) - 1;
+        }
+
         private int GetChannel(int index)
         {
-            return MyCsBase.StrToInt(checkedListBoxChannel.Items[index].ToString().Substring(0, 3)) - 1;
+            return GetChannel(checkedListBoxChannel, index);
         }
 
         // 表示中の色と太さを保存
