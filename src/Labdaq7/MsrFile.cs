@@ -1042,7 +1042,8 @@ namespace Labdaq7 {
                     while ((line = sr.ReadLine()) != null)
                     {
                         MyCsBase.GetFieldFromStringLine(line, (int)LoadTextConfig[textHandle].FileType);
-                        colNum = MyCsBase.StringField.Length - LoadTextConfig[textHandle].LeftSkipNum;
+                        // 最後の列はイベントマーカ
+                        colNum = MyCsBase.StringField.Length - LoadTextConfig[textHandle].LeftSkipNum - 1;
                         for (i = 0; i < colNum; i++)
                         {
                             if (!double.TryParse(MyCsBase.StringField[LoadTextConfig[textHandle].LeftSkipNum + i], out value))
@@ -1214,23 +1215,24 @@ namespace Labdaq7 {
                     //'チャンネル名
                     MyCsBase.GetFieldFromStringLine(sr.ReadLine(), (int)LoadTextConfig[textHandle].FileType);
                     fieldNum = MyCsBase.StringField.Length;
-                    if (fieldNum < 3)
+                    // 日時、経過時間の後がデータ列、最後の列はイベントマーカ
+                    if (fieldNum < 4)
                     {
                         return false;
                     }
-                    LoadTextConfig[textHandle].ColumnNum = fieldNum - 2;
-                    for (i = 0; i < fieldNum - 2; i++)
+                    LoadTextConfig[textHandle].ColumnNum = fieldNum - 3;
+                    for (i = 0; i < fieldNum - 3; i++)
                     {
                         LoadTextConfig[textHandle].ChannelName[i] = MyCsBase.StringField[2 + i];
                     }
                     //'単位名
                     MyCsBase.GetFieldFromStringLine(sr.ReadLine(), (int)LoadTextConfig[textHandle].FileType);
                     fieldNum = MyCsBase.StringField.Length;
-                    if (fieldNum < 3)
+                    if (fieldNum < 4)
                     {
                         return false;
                     }
-                    for (i = 0; i < fieldNum - 2; i++)
+                    for (i = 0; i < fieldNum - 3; i++)
                     {
                         LoadTextConfig[textHandle].ChannelUnit[i] = MyCsBase.StringField[2 + i];
                     }
@@ -3451,7 +3453,7 @@ namespace Labdaq7 {
                         }
                         value16 = BitConverter.ToInt16(buff16, 0);
                         physValue = bitvalue * (offset + value16);
-                        MsrChannel.AppendChannelData(gchanIndex, channel, physValue, 0, 0);
+                        MsrChannel.AppendChannelData(gchanIndex, edfsignal, physValue, 0, 0);
                         smpPntr++;
                     }
                 }
@@ -3481,7 +3483,7 @@ namespace Labdaq7 {
                         }
                         value24 = BitConverter.ToInt32(buff24, 0);
                         physValue = bitvalue * (offset + value24);
-                        MsrChannel.AppendChannelData(gchanIndex, channel, physValue, 0, 0);
+                        MsrChannel.AppendChannelData(gchanIndex, edfsignal, physValue, 0, 0);
                         smpPntr++;
                     }
                 }

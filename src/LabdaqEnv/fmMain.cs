@@ -502,8 +502,7 @@ namespace LabdaqEnv
                 switch (type)
                 {
                     case clsDataset.DSTYPE_TEXT:
-                        // この版のテキスト読込 (LoadHeaderLabdaqTextFileEnv) が読む形式
-                        return DaqControl.SaveDataTextFile(fname, false, cg);
+                        return MsrFile.SaveDataTextFile(fname, false, cg);
                     case clsDataset.DSTYPE_LABDAQ:
                         return MsrFile.SaveLaBDAQDataFile(fname, cg);
                     case clsDataset.DSTYPE_MATLAB:
@@ -544,17 +543,20 @@ namespace LabdaqEnv
 
         /// <summary>
         /// データセットを作る: サンプル波形、信号生成、または srcDs の入力チャンネルからフィルタ、積分、FFT
-        /// (設定はコードの初期値)。作れなければ -1
+        /// (設定はコードの初期値、サンプリング周波数は入力データセットの間隔から)。作れなければ -1
         /// </summary>
         internal static int CreateDerivedDataset(int dsType, int srcDs)
         {
             string title;
             int ch;
+            int cg = clsDataset.Datasets[srcDs].ChannelGroupHandle;
+            double sfreq = 1d / MsrChannel.GDataChannel[cg].Interval;
 
             switch (dsType)
             {
                 case clsDataset.DSTYPE_FILTER:
                     DspFiler.MainConfig.InputDsHandle = srcDs;
+                    DspFiler.SetMainConfigSamplingFreq(sfreq);
                     ch = DspFiler.MainConfig.InputChannel;
                     title = DspFiler.MainConfig.OutputDsTitle;
                     break;
@@ -565,6 +567,10 @@ namespace LabdaqEnv
                     break;
                 case clsDataset.DSTYPE_FFT:
                     FftAnalyze.FftAnalyzeConfig.InputDsHandle = srcDs;
+                    FftAnalyze.FftAnalyzeConfig.MaxFreq = FftAnalyze.GetMaxFreqFromSampleFreq(sfreq);
+                    FftAnalyze.SetupSamplingConfig(FftAnalyze.FftAnalyzeConfig.MaxFreq, FftAnalyze.FftAnalyzeConfig.FrameSize,
+                        out FftAnalyze.FftAnalyzeConfig.SamplingFreq, out FftAnalyze.FftAnalyzeConfig.SamplingTime,
+                        out FftAnalyze.FftAnalyzeConfig.FrameTime, out FftAnalyze.FftAnalyzeConfig.FreqResolution, out FftAnalyze.FftAnalyzeConfig.LineNum);
                     ch = FftAnalyze.FftAnalyzeConfig.InputChannel;
                     title = FftAnalyze.FftAnalyzeConfig.OutputDsTitle;
                     break;
@@ -574,7 +580,10 @@ namespace LabdaqEnv
                     return clsDataset.CreateDataSet("サンプル波形", "", clsDataset.DSTYPE_SAMPLE, 0, 0, 0);
             }
             // 入力チャンネルにデータがなければ作らない
-            if (MsrChannel.DataChannel[clsDataset.Datasets[srcDs].ChannelGroupHandle, ch].DataNum <= 0) return -1;
+            if (MsrChannel.DataChannel[cg, ch].DataNum <= 0)
+            {
+                return -1;
+            }
             return clsDataset.CreateDataSet(title, clsDataset.Datasets[srcDs].Title, dsType, 0, 0, 0);
         }
 

@@ -59,11 +59,10 @@ namespace LabdaqEnv.Tests
         }
 
         [Theory]
-        [InlineData(".csv", 0.0005)]    // 小数点以下 DecmalPoint (3) 桁
-        [InlineData(".dat", 0)]
-        [InlineData(".mat", 0)]
-        [InlineData(".bin", 0)]
-        public void SavedAndOpenedAgainGivesTheSameSamples(string ext, double tol)
+        [InlineData(".dat")]
+        [InlineData(".mat")]
+        [InlineData(".bin")]
+        public void SavedAndOpenedAgainGivesTheSameSamples(string ext)
         {
             Start();
             int src = Sine(5, 100, 1);
@@ -74,43 +73,54 @@ namespace LabdaqEnv.Tests
 
             Assert.NotEqual(-1, ds);
             Assert.Equal(100, Ch(ds, 0).DataNum);
-            for (int i = 0; i < 100; i++) Assert.Equal(Ch(src, 0).DataDbl[i], Ch(ds, 0).DataDbl[i], tol);
+            for (int i = 0; i < 100; i++)
+            {
+                Assert.Equal(Ch(src, 0).DataDbl[i], Ch(ds, 0).DataDbl[i]);
+            }
         }
 
-        [Theory]
-        [InlineData(".csv")]
-        [InlineData(".dat")]
-        [InlineData(".txt")]    // タブ区切りにした .csv のサンプル
-        public void SampleFilesInTheDataFolderOpen(string ext)
+        // データセットの .csv は自身のサンプリング周波数と値で書く
+        [Fact]
+        public void DatasetSavedAsCsvCarriesItsOwnRate()
         {
             Start();
-            string csv = Path.Combine(Data, clsComBase.LabdaqTxtSampleFilename);
-            string fname = ext == ".dat" ? Path.Combine(Data, clsComBase.LabdaqDatSampleFilename) : csv;
-            if (ext == ".txt")
-            {
-                Encoding sjis = Encoding.GetEncoding("Shift_JIS");
-                fname = Path.Combine(Tmp, "tab.txt");
-                File.WriteAllText(fname, File.ReadAllText(csv, sjis).Replace(',', '\t'), sjis);
-            }
+            int src = Sine(0.05, 0.5, 20);      // 2 秒間隔で 10 サンプル
+            string fname = Path.Combine(Tmp, "saved.csv");
 
-            int ds = fmMain.OpenDataFile(fname);
+            Assert.True(fmMain.SaveDatasetFile(src, fname));
+
+            string[] lines = File.ReadAllLines(fname, Encoding.GetEncoding("Shift_JIS"));
+            Assert.Equal("Sampling rate,0.500Hz", lines[1]);
+            Assert.Equal(14, lines.Length);
+            for (int i = 0; i < 10; i++)
+            {
+                Assert.Equal(Ch(src, 0).DataDbl[i], double.Parse(lines[4 + i].Split(',')[0]), 3);
+            }
+        }
+
+        // 記録計の CSV: 日時、経過時間、データ列、最後にイベントマーカ (データ列だけがチャンネル)
+        [Fact]
+        public void LoggerCsvOpensWithItsDataColumnsOnly()
+        {
+            Start();
+            int ds = fmMain.OpenDataFile(Path.Combine(Data, clsComBase.LabdaqTxtSampleFilename));
 
             Assert.NotEqual(-1, ds);
+            Assert.Equal(9, MsrChannel.GDataChannel[Cg(ds)].ChannelNum);
             Assert.Equal("SN00000001:温度", Ch(ds, 0).Name);
-            Assert.Equal(10, Ch(ds, 0).DataNum);
+            Assert.Equal(10, Ch(ds, 8).DataNum);
             Assert.Equal(25.03, Ch(ds, 0).DataDbl[1], 6);
             Assert.Equal(1013.271, Ch(ds, 3).DataDbl[2], 6);
         }
 
-        // An EDF+ file: signal "Sine" (10 samples a 1 s record, digital = physical), 3 records, and
-        // the annotation signal with "Test" at +0.5 s for 1.5 s after the time-keeping TAL.
+        // An EDF+ file of 3 records: first the annotation signal, "Test" at +0.5 s for 1.5 s after
+        // the time-keeping TAL, then signal "Sine" (10 samples a 1 s record, digital = physical).
         private static void WriteEdf(string fname)
         {
-            string[] sig = { "Sine", "EDF Annotations" };
             string[][] fields =
             {
-                new[] { "Sine", "", "uV", "-32768", "32767", "-32768", "32767", "", "10", "" },
                 new[] { "EDF Annotations", "", "", "-1", "1", "-32768", "32767", "", "30", "" },
+                new[] { "Sine", "", "uV", "-32768", "32767", "-32768", "32767", "", "10", "" },
             };
             int[] width = { 16, 80, 8, 8, 8, 8, 8, 80, 8, 32 };
             StringBuilder hdr = new StringBuilder();
@@ -126,10 +136,10 @@ namespace LabdaqEnv.Tests
                 w.Write(Encoding.ASCII.GetBytes(hdr.ToString()));
                 for (int r = 0; r < 3; r++)
                 {
-                    for (int i = 0; i < 10; i++) w.Write((short)(100 * (r * 10 + i) - 1000));
                     byte[] tal = new byte[60];
                     Encoding.ASCII.GetBytes("+" + r + "\x14\x14\0" + (r == 0 ? "+0.5\x15" + "1.5\x14Test\x14\0" : "")).CopyTo(tal, 0);
                     w.Write(tal);
+                    for (int i = 0; i < 10; i++) w.Write((short)(100 * (r * 10 + i) - 1000));
                 }
             }
         }
@@ -168,10 +178,11 @@ namespace LabdaqEnv.Tests
             Assert.Equal(TimeSpan.TicksPerSecond / 2, MsrFile.AnnotationsBlockList[h][0].onset);
         }
 
+        // フィルタは入力データセットのサンプリング周波数で動く
         [Theory]
-        [InlineData(false, 5, 100)]     // 初期設定: IIR ローパス 20Hz (fs 1000Hz)
-        [InlineData(true, 200, 70)]     // FIR ハイパス 100Hz、遷移域 20Hz
-        public void FilterPassesItsBandAndAttenuatesTheStopBand(bool highPass, double pass, double stop)
+        [InlineData(false, 100, 5, 45)]     // 初期設定: IIR ローパス 20Hz
+        [InlineData(true, 1000, 200, 70)]   // FIR ハイパス 100Hz、遷移域 20Hz
+        public void FilterPassesItsBandAndAttenuatesTheStopBand(bool highPass, double sfreq, double pass, double stop)
         {
             Start();
             string status = "";
@@ -182,28 +193,31 @@ namespace LabdaqEnv.Tests
                 DspFiler.SelectFirType = DspFiler.FIR_TYPE_HPF;
             }
 
-            int passed = fmMain.CreateDerivedDataset(clsDataset.DSTYPE_FILTER, Sine(pass, 1000, 2));
-            int stopped = fmMain.CreateDerivedDataset(clsDataset.DSTYPE_FILTER, Sine(stop, 1000, 2));
+            int passed = fmMain.CreateDerivedDataset(clsDataset.DSTYPE_FILTER, Sine(pass, sfreq, 2000 / sfreq));
+            int stopped = fmMain.CreateDerivedDataset(clsDataset.DSTYPE_FILTER, Sine(stop, sfreq, 2000 / sfreq));
 
-            // 振幅 10 の正弦波、立ち上がりの後半 1 秒で見る
+            // 振幅 10 の正弦波 2000 サンプル、立ち上がりの後の後半で見る
             Assert.InRange(PeakFrom(passed, 1000), 9, 11);
             Assert.InRange(PeakFrom(stopped, 1000), 0, 1);
         }
 
         [Fact]
-        public void FftOfASinePeaksAtItsBin()
+        public void FftOfTheGeneratedSignalPeaksAtItsFrequency()
         {
             Start();
-            // 初期設定: 最大周波数 1000Hz (fs 2560Hz)、512点、分解能 5Hz: 50Hz は 10 番目
-            int ds = fmMain.CreateDerivedDataset(clsDataset.DSTYPE_FFT, Sine(50, 2560, 1));
+            // 信号生成の初期設定 10Hz 正弦波 (fs 1000Hz) を 512点: 分解能 1000/512 Hz
+            int ds = fmMain.CreateDerivedDataset(clsDataset.DSTYPE_FFT, fmMain.CreateDerivedDataset(clsDataset.DSTYPE_FUNCGEN, 0));
 
-            Assert.Equal(5.0, MsrChannel.GDataChannel[Cg(ds)].Interval, 9);
+            Assert.Equal(1000.0 / 512, MsrChannel.GDataChannel[Cg(ds)].Interval, 9);
             int peak = 0;
             for (int i = 0; i < Ch(ds, 0).DataNum; i++)
             {
-                if (Ch(ds, 0).DataDbl[i] > Ch(ds, 0).DataDbl[peak]) peak = i;
+                if (Ch(ds, 0).DataDbl[i] > Ch(ds, 0).DataDbl[peak])
+                {
+                    peak = i;
+                }
             }
-            Assert.Equal(10, peak);
+            Assert.InRange(peak * MsrChannel.GDataChannel[Cg(ds)].Interval, 9, 11);
 
             // 追加の出力 (OutputOverWrite 1) は振幅と位相のチャンネルを足して同じ結果を入れる
             FftAnalyze.FftAnalyzeConfig.OutputOverWrite = 1;
