@@ -14,11 +14,6 @@ namespace Labdaq7
         int gPanelNo;                           // Panel number
         int gChannelNo;                         // Channel group number
 
-        /// <summary>
-        /// The time scroll bar is shown until a graph asks to hide it (TimeScrollOffClick).
-        /// </summary>
-        bool TimeScrollOn;
-
         private GraphCtrl[] GraphCtrls;         // 縦に並べたグラフ
 
         /// <summary>Initializes a new instance of the GPanelCtrl class.</summary>
@@ -28,8 +23,6 @@ namespace Labdaq7
 
             // Set the Channel number
             gChannelNo = clsDataset.Datasets[dsHandle].ChannelGroupHandle;
-
-            TimeScrollOn = true;
 
             InitializeComponent();
 
@@ -58,10 +51,6 @@ namespace Labdaq7
                 GraphCtrls[row].Name = "graphCtrl" + row.ToString("00");
                 GraphCtrls[row].TitleClick += new GraphDef.TitleClickHandler(GraphCtrl_TitleClick);
                 GraphCtrls[row].CursorMove += new GraphDef.CursorMoveHandler(GraphCtrl_CursorMove);
-                GraphCtrls[row].TimeZoomInClick += new GraphDef.TimeZoomInClickHandler(GraphCtrl_TimeZoomInClick);
-                GraphCtrls[row].TimeZoomOutClick += new GraphDef.TimeZoomOutClickHandler(GraphCtrl_TimeZoomOutClick);
-                GraphCtrls[row].TimeScrollOnClick += new GraphDef.TimeScrollOnClickHandler(GraphCtrl_TimeScrollOnClick);
-                GraphCtrls[row].TimeScrollOffClick += new GraphDef.TimeScrollOffClickHandler(GraphCtrl_TimeScrollOffClick);
                 this.Controls.Add(GraphCtrls[row]);
             }
 
@@ -95,11 +84,7 @@ namespace Labdaq7
                 return;
             }
 
-            if (TimeScrollOn)
-            {
-                ht = ht - hScrollBar1.Height;
-            }
-            ht = ht / GraphCtrls.Length;
+            ht = (ht - hScrollBar1.Height) / GraphCtrls.Length;
 
             for (row = 0; row < GraphCtrls.Length; row++)
             {
@@ -117,10 +102,6 @@ namespace Labdaq7
         /// </summary>
         private void UpdateTimeScrollBar()
         {
-            if (TimeScrollOn == false)
-            {
-                return;
-            }
             GraphCom.UpdateTimeScrollBarByInternalPos(ref GraphCom.GraphConfig[gPanelNo, GraphCtrls[0].GraphNo], hScrollBar1);
         }
 
@@ -185,53 +166,6 @@ namespace Labdaq7
                 GraphCtrls[row].MoveGrconFromGraphCom();
                 GraphCtrls[row].GrpPicture.Invalidate();
             }
-        }
-
-        private void GraphCtrl_TimeZoomInClick(object sender, EventArgs e)
-        {
-            ZoomTimeGrid(GraphDef.enumZoomMode.In);
-        }
-
-        private void GraphCtrl_TimeZoomOutClick(object sender, EventArgs e)
-        {
-            ZoomTimeGrid(GraphDef.enumZoomMode.Out);
-        }
-
-        private void GraphCtrl_TimeScrollOnClick(object sender, EventArgs e)
-        {
-            TimeScrollOn = true;
-            hScrollBar1.Visible = true;
-            UpdateTimeScrollBar();
-            ResizeGraphCtrls();
-        }
-
-        private void GraphCtrl_TimeScrollOffClick(object sender, EventArgs e)
-        {
-            TimeScrollOn = false;
-            hScrollBar1.Visible = false;
-            ResizeGraphCtrls();
-        }
-
-        /// <summary>
-        /// Zooms the time (bottom) axis of every row with the same calls GraphCtrl uses for its own
-        /// bottom axis, which it does itself only when the panel's XDivMode is not Common.
-        /// </summary>
-        private void ZoomTimeGrid(GraphDef.enumZoomMode zoom)
-        {
-            int row, gr;
-
-            for (row = 0; row < GraphCtrls.Length; row++)
-            {
-                gr = GraphCtrls[row].GraphNo;
-                GraphCtrls[row].MoveGrconToGraphCom();
-                GraphCom.ZoomGraphGridDiv(ref GraphCom.GraphConfig[gPanelNo, gr], gChannelNo, GraphDef.enumGridClass.Bottom, zoom);
-                GraphCom.SetGraphGridControlItemByDiv(ref GraphCom.GraphConfig[gPanelNo, gr], gChannelNo, GraphDef.enumGridClass.Bottom);
-                GraphCom.MoveGraphGridBySetValueMid(ref GraphCom.GraphConfig[gPanelNo, gr], gChannelNo,
-                                                        GraphDef.enumGridClass.Bottom, 0, System.DateTime.MinValue);
-                GraphCtrls[row].MoveGrconFromGraphCom();
-            }
-            UpdateTimeScrollBar();
-            RefreshAllGraph();
         }
 
         //========= Public ====================================================

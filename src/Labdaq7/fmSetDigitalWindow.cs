@@ -62,12 +62,6 @@ namespace Labdaq7
                 MessageBox.Show("表示できるチャンネルは" + grcon.LgYChannel.Length + "個までです。");
                 return;
             }
-            // GPanelCtrl2 puts LgYChannelNum / XDivNum rows in a column and divides by that number.
-            if (num > 0 && numericUpDownXDivNum.Value > num)
-            {
-                MessageBox.Show("列数はチャンネル数以下にしてください。");
-                return;
-            }
 
             int k = 0;
             foreach (int i in checkedListBoxChannel.CheckedIndices)

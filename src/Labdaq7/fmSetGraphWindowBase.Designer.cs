@@ -16,9 +16,6 @@ namespace Labdaq7
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            this.label1 = new System.Windows.Forms.Label();
-            this.textBoxTitle = new System.Windows.Forms.TextBox();
-            this.checkBoxTitleEnabled = new System.Windows.Forms.CheckBox();
             this.label2 = new System.Windows.Forms.Label();
             this.buttonBackColor = new System.Windows.Forms.Button();
             this.label3 = new System.Windows.Forms.Label();
@@ -50,80 +47,54 @@ namespace Labdaq7
             ((System.ComponentModel.ISupportInitialize)(this.numericUpDownRightSpace)).BeginInit();
             this.SuspendLayout();
             // 
-            // label1
-            // 
-            this.label1.AutoSize = true;
-            this.label1.Location = new System.Drawing.Point(12, 15);
-            this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(120, 12);
-            this.label1.TabIndex = 0;
-            this.label1.Text = "タイトル";
-            // 
-            // textBoxTitle
-            // 
-            this.textBoxTitle.Location = new System.Drawing.Point(150, 12);
-            this.textBoxTitle.Name = "textBoxTitle";
-            this.textBoxTitle.Size = new System.Drawing.Size(200, 19);
-            this.textBoxTitle.TabIndex = 1;
-            // 
-            // checkBoxTitleEnabled
-            // 
-            this.checkBoxTitleEnabled.AutoSize = true;
-            this.checkBoxTitleEnabled.Location = new System.Drawing.Point(12, 39);
-            this.checkBoxTitleEnabled.Name = "checkBoxTitleEnabled";
-            this.checkBoxTitleEnabled.Size = new System.Drawing.Size(200, 16);
-            this.checkBoxTitleEnabled.TabIndex = 2;
-            this.checkBoxTitleEnabled.Text = "タイトルを表示する";
-            this.checkBoxTitleEnabled.UseVisualStyleBackColor = true;
-            // 
             // label2
             // 
             this.label2.AutoSize = true;
-            this.label2.Location = new System.Drawing.Point(12, 69);
+            this.label2.Location = new System.Drawing.Point(12, 15);
             this.label2.Name = "label2";
             this.label2.Size = new System.Drawing.Size(120, 12);
-            this.label2.TabIndex = 3;
+            this.label2.TabIndex = 0;
             this.label2.Text = "背景色";
             // 
             // buttonBackColor
             // 
-            this.buttonBackColor.Location = new System.Drawing.Point(150, 66);
+            this.buttonBackColor.Location = new System.Drawing.Point(150, 12);
             this.buttonBackColor.Name = "buttonBackColor";
             this.buttonBackColor.Size = new System.Drawing.Size(80, 23);
-            this.buttonBackColor.TabIndex = 4;
+            this.buttonBackColor.TabIndex = 1;
             this.buttonBackColor.UseVisualStyleBackColor = false;
             this.buttonBackColor.Click += new System.EventHandler(this.buttonColor_Click);
             // 
             // label3
             // 
             this.label3.AutoSize = true;
-            this.label3.Location = new System.Drawing.Point(12, 96);
+            this.label3.Location = new System.Drawing.Point(12, 42);
             this.label3.Name = "label3";
             this.label3.Size = new System.Drawing.Size(120, 12);
-            this.label3.TabIndex = 5;
+            this.label3.TabIndex = 2;
             this.label3.Text = "グリッド色";
             // 
             // buttonGridColor
             // 
-            this.buttonGridColor.Location = new System.Drawing.Point(150, 93);
+            this.buttonGridColor.Location = new System.Drawing.Point(150, 39);
             this.buttonGridColor.Name = "buttonGridColor";
             this.buttonGridColor.Size = new System.Drawing.Size(80, 23);
-            this.buttonGridColor.TabIndex = 6;
+            this.buttonGridColor.TabIndex = 3;
             this.buttonGridColor.UseVisualStyleBackColor = false;
             this.buttonGridColor.Click += new System.EventHandler(this.buttonColor_Click);
             // 
             // label4
             // 
             this.label4.AutoSize = true;
-            this.label4.Location = new System.Drawing.Point(12, 123);
+            this.label4.Location = new System.Drawing.Point(12, 69);
             this.label4.Name = "label4";
             this.label4.Size = new System.Drawing.Size(120, 12);
-            this.label4.TabIndex = 7;
+            this.label4.TabIndex = 4;
             this.label4.Text = "Y軸分割数";
             // 
             // numericUpDownYDivNum
             // 
-            this.numericUpDownYDivNum.Location = new System.Drawing.Point(150, 120);
+            this.numericUpDownYDivNum.Location = new System.Drawing.Point(150, 66);
             this.numericUpDownYDivNum.Maximum = new decimal(new int[] {
             50,
             0,
@@ -136,20 +107,20 @@ namespace Labdaq7
             0});
             this.numericUpDownYDivNum.Name = "numericUpDownYDivNum";
             this.numericUpDownYDivNum.Size = new System.Drawing.Size(80, 19);
-            this.numericUpDownYDivNum.TabIndex = 8;
+            this.numericUpDownYDivNum.TabIndex = 5;
             // 
             // label5
             // 
             this.label5.AutoSize = true;
-            this.label5.Location = new System.Drawing.Point(12, 150);
+            this.label5.Location = new System.Drawing.Point(12, 96);
             this.label5.Name = "label5";
             this.label5.Size = new System.Drawing.Size(120, 12);
-            this.label5.TabIndex = 9;
+            this.label5.TabIndex = 6;
             this.label5.Text = "X軸分割数";
             // 
             // numericUpDownXDivNum
             // 
-            this.numericUpDownXDivNum.Location = new System.Drawing.Point(150, 147);
+            this.numericUpDownXDivNum.Location = new System.Drawing.Point(150, 93);
             this.numericUpDownXDivNum.Maximum = new decimal(new int[] {
             50,
             0,
@@ -162,30 +133,30 @@ namespace Labdaq7
             0});
             this.numericUpDownXDivNum.Name = "numericUpDownXDivNum";
             this.numericUpDownXDivNum.Size = new System.Drawing.Size(80, 19);
-            this.numericUpDownXDivNum.TabIndex = 10;
+            this.numericUpDownXDivNum.TabIndex = 7;
             // 
             // checkBoxLegendEnable
             // 
             this.checkBoxLegendEnable.AutoSize = true;
-            this.checkBoxLegendEnable.Location = new System.Drawing.Point(12, 174);
+            this.checkBoxLegendEnable.Location = new System.Drawing.Point(12, 120);
             this.checkBoxLegendEnable.Name = "checkBoxLegendEnable";
             this.checkBoxLegendEnable.Size = new System.Drawing.Size(200, 16);
-            this.checkBoxLegendEnable.TabIndex = 11;
+            this.checkBoxLegendEnable.TabIndex = 8;
             this.checkBoxLegendEnable.Text = "凡例を表示する";
             this.checkBoxLegendEnable.UseVisualStyleBackColor = true;
             // 
             // label6
             // 
             this.label6.AutoSize = true;
-            this.label6.Location = new System.Drawing.Point(12, 204);
+            this.label6.Location = new System.Drawing.Point(12, 150);
             this.label6.Name = "label6";
             this.label6.Size = new System.Drawing.Size(120, 12);
-            this.label6.TabIndex = 12;
+            this.label6.TabIndex = 9;
             this.label6.Text = "凡例の幅";
             // 
             // numericUpDownLegendSpace
             // 
-            this.numericUpDownLegendSpace.Location = new System.Drawing.Point(150, 201);
+            this.numericUpDownLegendSpace.Location = new System.Drawing.Point(150, 147);
             this.numericUpDownLegendSpace.Maximum = new decimal(new int[] {
             1000,
             0,
@@ -198,20 +169,20 @@ namespace Labdaq7
             0});
             this.numericUpDownLegendSpace.Name = "numericUpDownLegendSpace";
             this.numericUpDownLegendSpace.Size = new System.Drawing.Size(80, 19);
-            this.numericUpDownLegendSpace.TabIndex = 13;
+            this.numericUpDownLegendSpace.TabIndex = 10;
             // 
             // label7
             // 
             this.label7.AutoSize = true;
-            this.label7.Location = new System.Drawing.Point(12, 231);
+            this.label7.Location = new System.Drawing.Point(12, 177);
             this.label7.Name = "label7";
             this.label7.Size = new System.Drawing.Size(120, 12);
-            this.label7.TabIndex = 14;
+            this.label7.TabIndex = 11;
             this.label7.Text = "上余白";
             // 
             // numericUpDownTopSpace
             // 
-            this.numericUpDownTopSpace.Location = new System.Drawing.Point(150, 228);
+            this.numericUpDownTopSpace.Location = new System.Drawing.Point(150, 174);
             this.numericUpDownTopSpace.Maximum = new decimal(new int[] {
             1000,
             0,
@@ -224,20 +195,20 @@ namespace Labdaq7
             0});
             this.numericUpDownTopSpace.Name = "numericUpDownTopSpace";
             this.numericUpDownTopSpace.Size = new System.Drawing.Size(80, 19);
-            this.numericUpDownTopSpace.TabIndex = 15;
+            this.numericUpDownTopSpace.TabIndex = 12;
             // 
             // label8
             // 
             this.label8.AutoSize = true;
-            this.label8.Location = new System.Drawing.Point(12, 258);
+            this.label8.Location = new System.Drawing.Point(12, 204);
             this.label8.Name = "label8";
             this.label8.Size = new System.Drawing.Size(120, 12);
-            this.label8.TabIndex = 16;
+            this.label8.TabIndex = 13;
             this.label8.Text = "下余白";
             // 
             // numericUpDownBottomSpace
             // 
-            this.numericUpDownBottomSpace.Location = new System.Drawing.Point(150, 255);
+            this.numericUpDownBottomSpace.Location = new System.Drawing.Point(150, 201);
             this.numericUpDownBottomSpace.Maximum = new decimal(new int[] {
             1000,
             0,
@@ -250,20 +221,20 @@ namespace Labdaq7
             0});
             this.numericUpDownBottomSpace.Name = "numericUpDownBottomSpace";
             this.numericUpDownBottomSpace.Size = new System.Drawing.Size(80, 19);
-            this.numericUpDownBottomSpace.TabIndex = 17;
+            this.numericUpDownBottomSpace.TabIndex = 14;
             // 
             // label9
             // 
             this.label9.AutoSize = true;
-            this.label9.Location = new System.Drawing.Point(12, 285);
+            this.label9.Location = new System.Drawing.Point(12, 231);
             this.label9.Name = "label9";
             this.label9.Size = new System.Drawing.Size(120, 12);
-            this.label9.TabIndex = 18;
+            this.label9.TabIndex = 15;
             this.label9.Text = "左余白";
             // 
             // numericUpDownLeftSpace
             // 
-            this.numericUpDownLeftSpace.Location = new System.Drawing.Point(150, 282);
+            this.numericUpDownLeftSpace.Location = new System.Drawing.Point(150, 228);
             this.numericUpDownLeftSpace.Maximum = new decimal(new int[] {
             1000,
             0,
@@ -276,20 +247,20 @@ namespace Labdaq7
             0});
             this.numericUpDownLeftSpace.Name = "numericUpDownLeftSpace";
             this.numericUpDownLeftSpace.Size = new System.Drawing.Size(80, 19);
-            this.numericUpDownLeftSpace.TabIndex = 19;
+            this.numericUpDownLeftSpace.TabIndex = 16;
             // 
             // label10
             // 
             this.label10.AutoSize = true;
-            this.label10.Location = new System.Drawing.Point(12, 312);
+            this.label10.Location = new System.Drawing.Point(12, 258);
             this.label10.Name = "label10";
             this.label10.Size = new System.Drawing.Size(120, 12);
-            this.label10.TabIndex = 20;
+            this.label10.TabIndex = 17;
             this.label10.Text = "右余白";
             // 
             // numericUpDownRightSpace
             // 
-            this.numericUpDownRightSpace.Location = new System.Drawing.Point(150, 309);
+            this.numericUpDownRightSpace.Location = new System.Drawing.Point(150, 255);
             this.numericUpDownRightSpace.Maximum = new decimal(new int[] {
             1000,
             0,
@@ -302,14 +273,14 @@ namespace Labdaq7
             0});
             this.numericUpDownRightSpace.Name = "numericUpDownRightSpace";
             this.numericUpDownRightSpace.Size = new System.Drawing.Size(80, 19);
-            this.numericUpDownRightSpace.TabIndex = 21;
+            this.numericUpDownRightSpace.TabIndex = 18;
             // 
             // buttonOK
             // 
-            this.buttonOK.Location = new System.Drawing.Point(202, 342);
+            this.buttonOK.Location = new System.Drawing.Point(202, 288);
             this.buttonOK.Name = "buttonOK";
             this.buttonOK.Size = new System.Drawing.Size(75, 23);
-            this.buttonOK.TabIndex = 22;
+            this.buttonOK.TabIndex = 19;
             this.buttonOK.Text = "OK";
             this.buttonOK.UseVisualStyleBackColor = true;
             this.buttonOK.Click += new System.EventHandler(this.buttonOK_Click);
@@ -317,10 +288,10 @@ namespace Labdaq7
             // buttonCancel
             // 
             this.buttonCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            this.buttonCancel.Location = new System.Drawing.Point(283, 342);
+            this.buttonCancel.Location = new System.Drawing.Point(283, 288);
             this.buttonCancel.Name = "buttonCancel";
             this.buttonCancel.Size = new System.Drawing.Size(75, 23);
-            this.buttonCancel.TabIndex = 23;
+            this.buttonCancel.TabIndex = 20;
             this.buttonCancel.Text = "キャンセル";
             this.buttonCancel.UseVisualStyleBackColor = true;
             // 
@@ -330,10 +301,7 @@ namespace Labdaq7
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.CancelButton = this.buttonCancel;
-            this.ClientSize = new System.Drawing.Size(370, 377);
-            this.Controls.Add(this.label1);
-            this.Controls.Add(this.textBoxTitle);
-            this.Controls.Add(this.checkBoxTitleEnabled);
+            this.ClientSize = new System.Drawing.Size(370, 323);
             this.Controls.Add(this.label2);
             this.Controls.Add(this.buttonBackColor);
             this.Controls.Add(this.label3);
@@ -375,9 +343,6 @@ namespace Labdaq7
 
         }
 
-        private System.Windows.Forms.Label label1;
-        private System.Windows.Forms.TextBox textBoxTitle;
-        private System.Windows.Forms.CheckBox checkBoxTitleEnabled;
         private System.Windows.Forms.Label label2;
         private System.Windows.Forms.Button buttonBackColor;
         private System.Windows.Forms.Label label3;

@@ -5,7 +5,7 @@ namespace Labdaq7
 {
     /// <summary>
     /// グラフ基本設定ダイアログ
-    /// Edits the title, colours, divisions, legend and margins of GraphCom.GraphConfig[gp, gr].
+    /// Edits the colours, divisions, legend and margins of GraphCom.GraphConfig[gp, gr].
     /// </summary>
     public partial class fmSetGraphWindowBase : Form
     {
@@ -26,8 +26,6 @@ namespace Labdaq7
         {
             GraphDef.stGraphConfig grcon = GraphCom.GraphConfig[GPanelNo, GraphNo];
 
-            textBoxTitle.Text = grcon.Title;
-            checkBoxTitleEnabled.Checked = grcon.TitleEnabled;
             buttonBackColor.BackColor = grcon.BackColor;
             buttonGridColor.BackColor = grcon.GridColor;
             numericUpDownYDivNum.Value = grcon.YDivNum;
@@ -54,8 +52,6 @@ namespace Labdaq7
         {
             GraphDef.stGraphConfig grcon = GraphCom.GraphConfig[GPanelNo, GraphNo];
 
-            grcon.Title = textBoxTitle.Text;
-            grcon.TitleEnabled = checkBoxTitleEnabled.Checked;
             grcon.BackColor = buttonBackColor.BackColor;
             grcon.GridColor = buttonGridColor.BackColor;
             grcon.YDivNum = (int)numericUpDownYDivNum.Value;

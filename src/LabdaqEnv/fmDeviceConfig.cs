@@ -25,7 +25,10 @@ namespace LabdaqEnv
                     + " FW" + OmuronEnv.BoardConfig.FirmwareRevision[i].Trim('\0', ' '),
                     OmuronEnv.BoardConfig.Enabled[i]);
             }
-            if (BoardCheckedListBox.Items.Count > 0) BoardCheckedListBox.SelectedIndex = 0;
+            if (BoardCheckedListBox.Items.Count > 0)
+            {
+                BoardCheckedListBox.SelectedIndex = 0;
+            }
             ModeComboBox.SelectedIndex = 0;
         }
 
@@ -94,9 +97,15 @@ namespace LabdaqEnv
             values = new int[num];
             for (i = 0; s.Length == num && i < num; i++)
             {
-                if (int.TryParse(s[i].Trim(), out values[i]) == false) break;
+                if (int.TryParse(s[i].Trim(), out values[i]) == false)
+                {
+                    break;
+                }
             }
-            if (i == num) return true;
+            if (i == num)
+            {
+                return true;
+            }
 
             ResultTextBox.Text = "入力値が正しくありません (" + num.ToString() + "個の整数をカンマ区切りで入力) >" + tb.Text;
             return false;
@@ -186,7 +195,10 @@ namespace LabdaqEnv
         private void LedNormalWriteButton_Click(object sender, EventArgs e)
         {
             int[] v;
-            if (GetValues(LedNormalTextBox, 4, out v) == false) return;
+            if (GetValues(LedNormalTextBox, 4, out v) == false)
+            {
+                return;
+            }
             RunBoardCommand("LED通常表示 書込", pt => OmuronEnv.ReadWriteLedSettingNormalData(pt, OmuronEnv.CMD_WRITE,
                 (OmuronEnv.enumLedDisplayRule)v[0], v[1], v[2], v[3]), LedNormalText);
         }
@@ -210,7 +222,10 @@ namespace LabdaqEnv
         private void LedEventWriteButton_Click(object sender, EventArgs e)
         {
             int[] v;
-            if (GetValues(LedEventTextBox, 4, out v) == false) return;
+            if (GetValues(LedEventTextBox, 4, out v) == false)
+            {
+                return;
+            }
             int r = v[0];
             RunBoardCommand("LEDイベント表示 書込", pt => OmuronEnv.ReadWriteLedSettingEventData(pt, OmuronEnv.CMD_WRITE,
                 (r & 0x01) != 0, (r & 0x02) != 0, (r & 0x04) != 0, (r & 0x08) != 0,
@@ -232,7 +247,10 @@ namespace LabdaqEnv
         private void LedOperationWriteButton_Click(object sender, EventArgs e)
         {
             int[] v;
-            if (GetValues(LedOperationTextBox, 3, out v) == false) return;
+            if (GetValues(LedOperationTextBox, 3, out v) == false)
+            {
+                return;
+            }
             RunBoardCommand("LED動作状態表示 書込", pt => OmuronEnv.ReadWriteLedSettingOperationData(pt, OmuronEnv.CMD_WRITE, v[0], v[1], v[2]), LedOperationText);
         }
 
@@ -257,7 +275,10 @@ namespace LabdaqEnv
         private void OffsetWriteButton_Click(object sender, EventArgs e)
         {
             int[] v;
-            if (GetValues(OffsetTextBox, 6, out v) == false) return;
+            if (GetValues(OffsetTextBox, 6, out v) == false)
+            {
+                return;
+            }
             int c = v[0];
             RunBoardCommand("設置オフセット 書込", pt => OmuronEnv.ReadWriteInstallationOffset(pt, OmuronEnv.CMD_WRITE,
                 (c & 0x01) != 0, (c & 0x02) != 0, (c & 0x04) != 0, (c & 0x08) != 0, (c & 0x10) != 0,
@@ -290,7 +311,10 @@ namespace LabdaqEnv
         private void AccelControlWriteButton_Click(object sender, EventArgs e)
         {
             int[] v;
-            if (GetValues(AccelControlTextBox, 4, out v) == false) return;
+            if (GetValues(AccelControlTextBox, 4, out v) == false)
+            {
+                return;
+            }
             RunBoardCommand("加速度ロガー制御 書込", pt => OmuronEnv.ReadWriteAccelLoggerControl(pt, OmuronEnv.CMD_WRITE, v[0], v[1], v[2], v[3]), AccelControlText);
         }
 
@@ -310,7 +334,10 @@ namespace LabdaqEnv
         private void AccelStatusWriteButton_Click(object sender, EventArgs e)
         {
             int[] v;
-            if (GetValues(AccelStatusTextBox, 2, out v) == false) return;
+            if (GetValues(AccelStatusTextBox, 2, out v) == false)
+            {
+                return;
+            }
             RunBoardCommand("加速度ロガーステータス 書込", pt => OmuronEnv.ReadWriteAccelLoggerStatus(pt, OmuronEnv.CMD_WRITE, v[0], v[1]), AccelStatusText);
         }
 

@@ -48,7 +48,10 @@ namespace LabdaqEnv
             if (DaqControl.IsDeviceMsrOn())
             {
                 DaqControl.SamplingStop = true;
-                while (DaqControl.IsDeviceMsrOn()) System.Threading.Thread.Sleep(10);
+                while (DaqControl.IsDeviceMsrOn())
+                {
+                    System.Threading.Thread.Sleep(10);
+                }
             }
             OmuronEnv.CloseDevice();
             Program.Shutdown();
@@ -62,7 +65,7 @@ namespace LabdaqEnv
             }
         }
 
-        private void ExitMenu_Click(object sender, EventArgs e)
+        private void ExitToolStripMenuItem_Click(object sender, EventArgs e)
         {
             this.Close();
         }
@@ -146,7 +149,7 @@ namespace LabdaqEnv
         private void GPanel2Menu1Click(object sender, GraphDef.GPanel2Menu1ClickArgs e)
         {
             fmShowSubPanel fm = new fmShowSubPanel(e.DsHandle, e.GPanelNo, e.GraphNo, e.GChannelNo, 0);
-            // 別ウインドウに出ている間、そのデジタルパネルは「別ウインドウにする」を出さない (GPanelCtrl2_Load)
+            // 別ウインドウの中のデジタルパネルは「別ウインドウにする」を出さない (その GPanelCtrl2_Load が見るので表示の前に設定する)
             clsDataset.Datasets[e.DsHandle].SubWindowIndex = fm.WinHandle;
             fm.FormClosed += (s, a) => clsDataset.Datasets[e.DsHandle].SubWindowIndex = -1;
             fm.Show();
@@ -185,12 +188,12 @@ namespace LabdaqEnv
             return sheet;
         }
 
-        private void DataListMenu_Click(object sender, EventArgs e)
+        private void DataListToolStripMenuItem_Click(object sender, EventArgs e)
         {
             ShowDataList();
         }
 
-        private void CsvListMenu_Click(object sender, EventArgs e)
+        private void CsvListToolStripMenuItem_Click(object sender, EventArgs e)
         {
             OpenFileDialog dlg = new OpenFileDialog();
             dlg.InitialDirectory = clsComBase.DataSaveFolder;
@@ -220,7 +223,7 @@ namespace LabdaqEnv
             return doc;
         }
 
-        private void PrintPreviewMenu_Click(object sender, EventArgs e)
+        private void PrintPreviewToolStripMenuItem_Click(object sender, EventArgs e)
         {
             PrintPreviewDialog dlg = new PrintPreviewDialog();
             dlg.Document = CreatePrintDocument();
@@ -230,10 +233,10 @@ namespace LabdaqEnv
         /// <summary>
         /// 計測データセットをグラフだけの表示にする / 元に戻す
         /// </summary>
-        private void GraphOnlyMenu_Click(object sender, EventArgs e)
+        private void GraphOnlyToolStripMenuItem_Click(object sender, EventArgs e)
         {
             int ds = clsDataset.CurAdDsHandle;
-            if (GraphOnlyMenu.Checked)
+            if (GraphOnlyToolStripMenuItem.Checked)
             {
                 clsComBase.ChangeDatasetMainWindowView(ds);
             }
@@ -244,11 +247,17 @@ namespace LabdaqEnv
             // 表示しなくなったパネルを隠し、残りを置き直す
             for (int i = 0; i < clsDataset.GPANEL_SUB_MAX; i++)
             {
-                if (GpanelCtrls2[ds, i] != null) GpanelCtrls2[ds, i].Visible = i < clsDataset.Datasets[ds].GPanelNum2;
+                if (GpanelCtrls2[ds, i] != null)
+                {
+                    GpanelCtrls2[ds, i].Visible = i < clsDataset.Datasets[ds].GPanelNum2;
+                }
             }
             foreach (TabPage page in tabControl1.TabPages)
             {
-                if ((int)page.Tag == ds) PlaceGPanelControl(ds, page);
+                if ((int)page.Tag == ds)
+                {
+                    PlaceGPanelControl(ds, page);
+                }
             }
         }
 
@@ -334,7 +343,10 @@ namespace LabdaqEnv
         /// </summary>
         private void SearchButton_Click(object sender, EventArgs e)
         {
-            if (DaqControl.IsDeviceMsrOn()) return;
+            if (DaqControl.IsDeviceMsrOn())
+            {
+                return;
+            }
             OmuronEnv.GetSensorDeviceList();
             Message.DrawMessage("センサーデバイス " + OmuronEnv.BoardConfig.PortNumber.ToString() + " 台");
             RebuildAdDataset();
@@ -352,7 +364,10 @@ namespace LabdaqEnv
 
         private void DeviceConfigButton_Click(object sender, EventArgs e)
         {
-            if (DaqControl.IsDeviceMsrOn()) return;
+            if (DaqControl.IsDeviceMsrOn())
+            {
+                return;
+            }
             fmDeviceConfig fm = new fmDeviceConfig();
             if (fm.ShowDialog() == DialogResult.OK)
             {
@@ -362,7 +377,10 @@ namespace LabdaqEnv
 
         private void StartButton_Click(object sender, EventArgs e)
         {
-            if (DaqControl.IsDeviceMsrOn()) return;
+            if (DaqControl.IsDeviceMsrOn())
+            {
+                return;
+            }
             int cg = clsDataset.Datasets[clsDataset.CurAdDsHandle].ChannelGroupHandle;
 
             if (OmuronEnv.OpenDevice() == false)
@@ -425,12 +443,18 @@ namespace LabdaqEnv
             string title = System.IO.Path.GetFileName(fname);
             int h;
 
-            if (!System.IO.File.Exists(fname)) return -1;
+            if (!System.IO.File.Exists(fname))
+            {
+                return -1;
+            }
             switch (System.IO.Path.GetExtension(fname).ToLower())
             {
                 case ".dat":
                     h = MsrFile.AddLabHandle(fname);
-                    if (h == -1) return -1;
+                    if (h == -1)
+                    {
+                        return -1;
+                    }
                     if (!MsrFile.LoadHeaderLabdaqFile(h))
                     {
                         MsrFile.RemoveLabHandle(h);
@@ -440,7 +464,10 @@ namespace LabdaqEnv
                 case ".csv":
                 case ".txt":
                     h = MsrFile.AddTextHandle(fname);
-                    if (h == -1) return -1;
+                    if (h == -1)
+                    {
+                        return -1;
+                    }
                     // 区切りはファイルから判定する (タブでなければコンマ)
                     MsrFile.LoadTextConfig[h].FileType = MyCsBase.CheckTextFileDelimiter(fname) == 1 ?
                         MsrFile.enumTextFileType.Tab : MsrFile.enumTextFileType.Csv;
@@ -452,7 +479,10 @@ namespace LabdaqEnv
                     return clsDataset.CreateDataSet(title, fname, clsDataset.DSTYPE_TEXT, h, 0, 0);
                 case ".mat":
                     h = MsrFile.AddMatHandle(fname);
-                    if (h == -1) return -1;
+                    if (h == -1)
+                    {
+                        return -1;
+                    }
                     if (!MsrFile.LoadHeaderMatlabFile(h))
                     {
                         MsrFile.RemoveMatHandle(h);
@@ -461,7 +491,10 @@ namespace LabdaqEnv
                     return clsDataset.CreateDataSet(title, fname, clsDataset.DSTYPE_MATLAB, h, 0, 0);
                 case ".bin":
                     h = MsrFile.AddChartHandle(fname);
-                    if (h == -1) return -1;
+                    if (h == -1)
+                    {
+                        return -1;
+                    }
                     if (!MsrFile.LoadHeaderLabChartFile(h))
                     {
                         MsrFile.RemoveChartHandle(h);
@@ -471,7 +504,10 @@ namespace LabdaqEnv
                 case ".edf":
                 case ".bdf":
                     h = MsrFile.LoadDataEdfFile(fname);
-                    if (h == -1) return -1;
+                    if (h == -1)
+                    {
+                        return -1;
+                    }
                     return clsDataset.CreateDataSet(title, fname, clsDataset.DSTYPE_EDF, h, 0, 0);
             }
             return -1;
@@ -496,7 +532,10 @@ namespace LabdaqEnv
             // 保存設定を作らない種類 (サンプル波形、EDF、FFT) はチャンネル数 0 のまま
             MsrFile.SaveTextConfig.ChannelNum = 0;
             MsrFile.SetupSaveFileConfig(ds, type);
-            if (MsrFile.SaveTextConfig.ChannelNum == 0) return false;
+            if (MsrFile.SaveTextConfig.ChannelNum == 0)
+            {
+                return false;
+            }
             try
             {
                 switch (type)
@@ -526,7 +565,10 @@ namespace LabdaqEnv
         /// </summary>
         internal static bool CloseDataset(int ds)
         {
-            if (ds == clsDataset.CurAdDsHandle) return false;
+            if (ds == clsDataset.CurAdDsHandle)
+            {
+                return false;
+            }
             // EDFは同じファイルを開き直せるようにファイル名も解放する
             if (clsDataset.Datasets[ds].DataType == clsDataset.DSTYPE_EDF)
             {
@@ -623,7 +665,7 @@ namespace LabdaqEnv
             Message.DrawMessage("データセットを作りました >" + clsDataset.Datasets[ds].Title);
         }
 
-        private void OpenMenu_Click(object sender, EventArgs e)
+        private void OpenToolStripMenuItem_Click(object sender, EventArgs e)
         {
             OpenFileDialog dlg = new OpenFileDialog();
             dlg.InitialDirectory = clsComBase.DataSaveFolder;
@@ -634,7 +676,7 @@ namespace LabdaqEnv
             }
         }
 
-        private void SaveDatasetMenu_Click(object sender, EventArgs e)
+        private void SaveDatasetToolStripMenuItem_Click(object sender, EventArgs e)
         {
             SaveFileDialog dlg = new SaveFileDialog();
             dlg.InitialDirectory = clsComBase.DataSaveFolder;
@@ -646,7 +688,7 @@ namespace LabdaqEnv
             }
         }
 
-        private void CloseDatasetMenu_Click(object sender, EventArgs e)
+        private void CloseDatasetToolStripMenuItem_Click(object sender, EventArgs e)
         {
             int ds = CurrentDsHandle();
             if (!CloseDataset(ds))

@@ -508,20 +508,20 @@ namespace Talrabex
                 ofX2 = (int)(wd / grcon.XDivNum) - ofX1 * 2;
 
                 Ofs3 = 5;
-                // LnHt is the row pitch. lzero here is the channel count from the loop above, so
-                // it must not be 0. With no channels configured, this float division gives
-                // infinity rather than an exception.
-                LnHt = ((int)(ht * grcon.XDivNum) - ofY1 * 2) / lzero;
+                // Xpnum is the number of rows per column, rounded up so that every channel is
+                // drawn inside the columns: 9 channels in 2 columns give 5 rows, the last column
+                // holding 4.
+                Xpnum = (grcon.LgYChannelNum + grcon.XDivNum - 1) / grcon.XDivNum;
+                // LnHt is the row pitch: a column's rows share the panel height. With no channels
+                // configured Xpnum is 0, and this float division gives infinity rather than an
+                // exception.
+                LnHt = ((int)ht - ofY1 * 2) / Xpnum;
 
                 // 背景
                 rc = new System.Drawing.Rectangle(0, 0, wd, ht);
                 gr.FillRectangle(brushBack, rc);
 
 
-                // Xpnum is the number of rows per column. Integer division makes it 0 when
-                // LgYChannelNum is less than XDivNum, and n % Xpnum below then throws. With 8
-                // channels and XDivNum 2, Xpnum is 4.
-                Xpnum = grcon.LgYChannelNum / grcon.XDivNum;
                 lzero = 0;
                 for (n = 0; n < grcon.LgYChannelNum; n++)        // データ系列で繰返す
                 {

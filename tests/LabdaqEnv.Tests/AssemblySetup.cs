@@ -1,5 +1,7 @@
 using System;
+using System.IO;
 using System.IO.Ports;
+using Labdaq7;
 
 // The program keeps its state in static classes: tests run one at a time.
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
@@ -13,6 +15,11 @@ namespace LabdaqEnv.Tests
     /// </summary>
     public abstract class StandInTest
     {
+        protected static string Data
+        {
+            get { return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), "LabdaqLoggerEnvEval", "Data"); }
+        }
+
         protected StandInTest()
         {
             string[] ports = SerialPort.GetPortNames();
@@ -20,6 +27,23 @@ namespace LabdaqEnv.Tests
             {
                 throw new InvalidOperationException("run the tests under stubs/run-with-boards.sh 2");
             }
+        }
+
+        /// <summary>
+        /// Starts as Program.Main does. The start copies the samples from the executable's folder
+        /// (the test host's) only when the Data folder lacks them, so the built ones are put there.
+        /// </summary>
+        protected static void Start()
+        {
+            Directory.CreateDirectory(Data);
+            foreach (string f in new[] { clsComBase.LabdaqDatSampleFilename, clsComBase.LabdaqTxtSampleFilename })
+            {
+                if (!File.Exists(Path.Combine(Data, f)))
+                {
+                    File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, f), Path.Combine(Data, f));
+                }
+            }
+            Program.Startup();
         }
     }
 }

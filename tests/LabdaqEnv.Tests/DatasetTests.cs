@@ -12,22 +12,12 @@ namespace LabdaqEnv.Tests
     {
         private static readonly string Tmp = Path.Combine(Path.GetTempPath(), "DatasetTests");
 
-        private static string Data
+        // The generator and the filter keep their settings across starts: each test begins with
+        // the code's defaults.
+        private static new void Start()
         {
-            get { return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), "LabdaqLoggerEnvEval", "Data"); }
-        }
-
-        private static void Start()
-        {
-            // The start copies the samples into the Data folder only when they are missing there.
-            Directory.CreateDirectory(Data);
+            StandInTest.Start();
             Directory.CreateDirectory(Tmp);
-            foreach (string f in new[] { clsComBase.LabdaqDatSampleFilename, clsComBase.LabdaqTxtSampleFilename })
-            {
-                if (!File.Exists(Path.Combine(Data, f))) File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, f), Path.Combine(Data, f));
-            }
-            DaqControl.ArOperationOn = false;
-            Program.Startup();
             clsDataset.CurFuncGen.Initial();
             DspFiler.SelectFilterMode = 0;
         }
@@ -54,7 +44,10 @@ namespace LabdaqEnv.Tests
         private static double PeakFrom(int ds, int from)
         {
             double max = 0;
-            for (int i = from; i < Ch(ds, 0).DataNum; i++) max = Math.Max(max, Math.Abs(Ch(ds, 0).DataDbl[i]));
+            for (int i = from; i < Ch(ds, 0).DataNum; i++)
+            {
+                max = Math.Max(max, Math.Abs(Ch(ds, 0).DataDbl[i]));
+            }
             return max;
         }
 
@@ -129,7 +122,10 @@ namespace LabdaqEnv.Tests
             hdr.Append("3".PadRight(8)).Append("1".PadRight(8)).Append("2".PadRight(4));
             for (int f = 0; f < width.Length; f++)
             {
-                foreach (string[] s in fields) hdr.Append(s[f].PadRight(width[f]));
+                foreach (string[] s in fields)
+                {
+                    hdr.Append(s[f].PadRight(width[f]));
+                }
             }
             using (BinaryWriter w = new BinaryWriter(File.Create(fname)))
             {
@@ -139,7 +135,10 @@ namespace LabdaqEnv.Tests
                     byte[] tal = new byte[60];
                     Encoding.ASCII.GetBytes("+" + r + "\x14\x14\0" + (r == 0 ? "+0.5\x15" + "1.5\x14Test\x14\0" : "")).CopyTo(tal, 0);
                     w.Write(tal);
-                    for (int i = 0; i < 10; i++) w.Write((short)(100 * (r * 10 + i) - 1000));
+                    for (int i = 0; i < 10; i++)
+                    {
+                        w.Write((short)(100 * (r * 10 + i) - 1000));
+                    }
                 }
             }
         }
@@ -158,7 +157,10 @@ namespace LabdaqEnv.Tests
             Assert.Equal("Sine", Ch(ds, 0).Name);
             Assert.Equal(0.1, MsrChannel.GDataChannel[Cg(ds)].Interval, 9);
             Assert.Equal(30, Ch(ds, 0).DataNum);
-            for (int i = 0; i < 30; i++) Assert.Equal(100 * i - 1000, Ch(ds, 0).DataDbl[i], 6);
+            for (int i = 0; i < 30; i++)
+            {
+                Assert.Equal(100 * i - 1000, Ch(ds, 0).DataDbl[i], 6);
+            }
             // 読み直し (UpdateDataSet) も先頭から読む
             Assert.True(clsDataset.UpdateDataSet(ds, 0));
             Assert.Equal(30, Ch(ds, 0).DataNum);
@@ -237,7 +239,10 @@ namespace LabdaqEnv.Tests
 
             // 初期設定 (加速度から速度): 100 * 間隔 * 累積和 = (i + 1) * 10 * 100 * 0.001
             Assert.Equal(1000, Ch(ds, 0).DataNum);
-            for (int i = 0; i < 1000; i += 99) Assert.Equal(i + 1.0, Ch(ds, 0).DataDbl[i], 6);
+            for (int i = 0; i < 1000; i += 99)
+            {
+                Assert.Equal(i + 1.0, Ch(ds, 0).DataDbl[i], 6);
+            }
         }
 
         [Fact]

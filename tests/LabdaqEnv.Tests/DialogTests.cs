@@ -66,13 +66,11 @@ namespace LabdaqEnv.Tests
         }
 
         [Fact]
-        public void BaseWritesTitleColoursDivisionsLegendAndSpaces()
+        public void BaseWritesColoursDivisionsLegendAndSpaces()
         {
             Config();
             EditAndOk(new fmSetGraphWindowBase(GP, GR), fm =>
             {
-                Ctl<TextBox>(fm, "textBoxTitle").Text = "温度";
-                Ctl<CheckBox>(fm, "checkBoxTitleEnabled").Checked = true;
                 Ctl<Button>(fm, "buttonBackColor").BackColor = Color.Navy;
                 Ctl<Button>(fm, "buttonGridColor").BackColor = Color.Gray;
                 Num(fm, "numericUpDownYDivNum", 8);
@@ -85,8 +83,6 @@ namespace LabdaqEnv.Tests
                 Num(fm, "numericUpDownRightSpace", 7);
             });
             stGraphConfig g = GraphCom.GraphConfig[GP, GR];
-            Assert.Equal("温度", g.Title);
-            Assert.True(g.TitleEnabled);
             Assert.Equal(Color.Navy.ToArgb(), g.BackColor.ToArgb());
             Assert.Equal(Color.Gray.ToArgb(), g.GridColor.ToArgb());
             Assert.Equal(new[] { 8, 6, 120, 3, 4, 90, 7 },

@@ -20,19 +20,6 @@ namespace LabdaqEnv.Tests
         private static int Gp { get { return clsDataset.Datasets[Ds].GpanelHandle[0]; } }
         private static int Gp2 { get { return clsDataset.Datasets[Ds].GpanelHandle[1]; } }
 
-        private static void Start()
-        {
-            // The start copies the samples into the Data folder only when they are missing there.
-            string data = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), "LabdaqLoggerEnvEval", "Data");
-            Directory.CreateDirectory(data);
-            foreach (string f in new[] { clsComBase.LabdaqDatSampleFilename, clsComBase.LabdaqTxtSampleFilename })
-            {
-                if (!File.Exists(Path.Combine(data, f))) File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, f), Path.Combine(data, f));
-            }
-            DaqControl.ArOperationOn = false;
-            Program.Startup();
-        }
-
         // n one-second samples in every channel of the measurement data set, value = ch * 10 + k / 100
         private static void Fill(int n)
         {
@@ -40,7 +27,10 @@ namespace LabdaqEnv.Tests
             DaqControl.SetupDataChannelStartTime(new DateTime(2021, 8, 31, 10, 0, 0));
             for (int ch = 0; ch < MsrChannel.GDataChannel[Cg].ChannelNum; ch++)
             {
-                for (int k = 0; k < n; k++) MsrChannel.AppendChannelData(Cg, ch, ch * 10 + k / 100.0, 0, 0);
+                for (int k = 0; k < n; k++)
+                {
+                    MsrChannel.AppendChannelData(Cg, ch, ch * 10 + k / 100.0, 0, 0);
+                }
             }
         }
 
@@ -61,12 +51,18 @@ namespace LabdaqEnv.Tests
                 {
                     err = ex;
                 }
-                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f != fm).ToArray()) f.Close();
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f != fm).ToArray())
+                {
+                    f.Close();
+                }
                 fm.Close();
             };
             fm.ShowDialog();
             fm.Dispose();
-            if (err != null) ExceptionDispatchInfo.Capture(err).Throw();
+            if (err != null)
+            {
+                ExceptionDispatchInfo.Capture(err).Throw();
+            }
         }
 
         private static T Ctl<T>(Control c, string name) where T : Control
@@ -175,6 +171,40 @@ namespace LabdaqEnv.Tests
             Assert.Equal(2, g.XDivNum);
         }
 
+        // 9 channels in 2 columns: the panel's paint, on a canvas twice its size, draws nothing
+        // outside the panel.
+        [Fact]
+        public void DigitalPanelDrawsEveryChannelInsideItsColumns()
+        {
+            RunMainWindow(fm =>
+            {
+                GPanelCtrl2 panel = Ctl<GPanelCtrl2>(fm, "gpaneCtrl200");
+                Size size = Field<PictureBox>(panel, "pictureBox1").ClientSize;
+                GraphCom.GraphConfig[Gp2, 0].XDivNum = 2;
+                panel.MoveGrconFromGraphCom();
+
+                using (Bitmap bmp = new Bitmap(size.Width * 2, size.Height * 2))
+                {
+                    using (Graphics g = Graphics.FromImage(bmp))
+                    {
+                        g.Clear(Color.Magenta);
+                        typeof(GPanelCtrl2).GetMethod("DrawDigitalValue", BindingFlags.NonPublic | BindingFlags.Instance)
+                            .Invoke(panel, new object[] { g });
+                    }
+                    for (int x = 0; x < bmp.Width; x++)
+                    {
+                        for (int y = 0; y < bmp.Height; y++)
+                        {
+                            if (x >= size.Width || y >= size.Height)
+                            {
+                                Assert.Equal(Color.Magenta.ToArgb(), bmp.GetPixel(x, y).ToArgb());
+                            }
+                        }
+                    }
+                }
+            });
+        }
+
         [Fact]
         public void SeparateWindowShowsTheDigitalPanel()
         {
@@ -251,7 +281,7 @@ namespace LabdaqEnv.Tests
                 GPanelCtrl graph = Ctl<GPanelCtrl>(fm, "gpaneCtrl00");
                 GPanelCtrl2 digital = Ctl<GPanelCtrl2>(fm, "gpaneCtrl200");
                 Rectangle bounds = graph.Bounds;
-                ToolStripItem item = ((ToolStripMenuItem)fm.MainMenuStrip.Items["ViewMenu"]).DropDownItems["GraphOnlyMenu"];
+                ToolStripItem item = ((ToolStripMenuItem)fm.MainMenuStrip.Items["ViewToolStripMenuItem"]).DropDownItems["GraphOnlyToolStripMenuItem"];
 
                 item.PerformClick();
                 Assert.False(digital.Visible);

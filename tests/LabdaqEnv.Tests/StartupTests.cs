@@ -21,7 +21,10 @@ namespace LabdaqEnv.Tests
             placed = !File.Exists(Path.Combine(Application.StartupPath, Samples[0]));
             foreach (string f in Samples)
             {
-                if (placed) File.Copy(Path.Combine(bin, f), Path.Combine(Application.StartupPath, f));
+                if (placed)
+                {
+                    File.Copy(Path.Combine(bin, f), Path.Combine(Application.StartupPath, f));
+                }
                 File.Delete(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), "LabdaqLoggerEnvEval", "Data", f));
             }
         }
@@ -30,7 +33,10 @@ namespace LabdaqEnv.Tests
         {
             foreach (string f in Samples)
             {
-                if (placed) File.Delete(Path.Combine(Application.StartupPath, f));
+                if (placed)
+                {
+                    File.Delete(Path.Combine(Application.StartupPath, f));
+                }
             }
         }
 
