@@ -1,6 +1,9 @@
 using System;
 using System.IO;
 using System.IO.Ports;
+using System.Linq;
+using System.Runtime.ExceptionServices;
+using System.Windows.Forms;
 using Labdaq7;
 
 // The program keeps its state in static classes: tests run one at a time.
@@ -44,6 +47,46 @@ namespace LabdaqEnv.Tests
                 }
             }
             Program.Startup();
+        }
+
+        /// <summary>
+        /// Starts, runs script on the shown main window, then stops any measurement, closes the
+        /// windows it left open and the main window (closing saves the panels).
+        /// </summary>
+        protected static void RunMainWindow(Action<fmMain> script)
+        {
+            Start();
+            fmMain fm = new fmMain();
+            Exception err = null;
+            fm.Shown += (s, e) =>
+            {
+                try
+                {
+                    Application.DoEvents();
+                    script(fm);
+                }
+                catch (Exception ex)
+                {
+                    err = ex;
+                }
+                DaqControl.SamplingStop = true;
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f != fm).ToArray())
+                {
+                    f.Close();
+                }
+                fm.Close();
+            };
+            fm.ShowDialog();
+            fm.Dispose();
+            if (err != null)
+            {
+                ExceptionDispatchInfo.Capture(err).Throw();
+            }
+        }
+
+        protected static T Ctl<T>(Control c, string name) where T : Control
+        {
+            return (T)c.Controls.Find(name, true)[0];
         }
     }
 }

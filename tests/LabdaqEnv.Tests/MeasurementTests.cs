@@ -15,11 +15,6 @@ namespace LabdaqEnv.Tests
     // Runs under Mono: a MessageBox there is a form of its own, which a timer can close.
     public class MeasurementTests : StandInTest
     {
-        private static T Ctl<T>(Form fm, string name) where T : Control
-        {
-            return (T)fm.Controls.Find(name, true)[0];
-        }
-
         // Runs the message loop (timers, the main window's timer) until done() or ms have passed.
         private static bool Pump(Func<bool> done, int ms)
         {
@@ -54,34 +49,6 @@ namespace LabdaqEnv.Tests
         private static bool IsMessageBox(Form f)
         {
             return f.GetType().Name == "MessageBoxForm";
-        }
-
-        // Starts as Program.Main does and runs script on the shown main window, then closes it.
-        private static void RunMainWindow(Action<fmMain> script)
-        {
-            Start();
-
-            fmMain fm = new fmMain();
-            Exception err = null;
-            fm.Shown += (s, e) =>
-            {
-                try
-                {
-                    script(fm);
-                }
-                catch (Exception ex)
-                {
-                    err = ex;
-                }
-                DaqControl.SamplingStop = true;
-                fm.Close();
-            };
-            fm.ShowDialog();
-            fm.Dispose();
-            if (err != null)
-            {
-                ExceptionDispatchInfo.Capture(err).Throw();
-            }
         }
 
         // Data rows of a saved CSV: elapsed seconds, then the channels

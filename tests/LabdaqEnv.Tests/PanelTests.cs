@@ -34,42 +34,6 @@ namespace LabdaqEnv.Tests
             }
         }
 
-        // Runs script on the shown main window, then closes it (closing saves the panels).
-        private static void RunMainWindow(Action<fmMain> script)
-        {
-            Start();
-            fmMain fm = new fmMain();
-            Exception err = null;
-            fm.Shown += (s, e) =>
-            {
-                try
-                {
-                    Application.DoEvents();
-                    script(fm);
-                }
-                catch (Exception ex)
-                {
-                    err = ex;
-                }
-                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f != fm).ToArray())
-                {
-                    f.Close();
-                }
-                fm.Close();
-            };
-            fm.ShowDialog();
-            fm.Dispose();
-            if (err != null)
-            {
-                ExceptionDispatchInfo.Capture(err).Throw();
-            }
-        }
-
-        private static T Ctl<T>(Control c, string name) where T : Control
-        {
-            return (T)c.Controls.Find(name, true)[0];
-        }
-
         private static T Field<T>(object o, string name)
         {
             return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
