@@ -452,9 +452,12 @@ namespace Labdaq7
 					FirConf[FilterType].DimensionMode = DimensionMode;
 					FirConf[FilterType].Dimension = Dimension;
 					FirConf[FilterType].ElimWidthFreq = ElimWidthFreq;
-					// The return value is ignored here. The range checks above already cover the
-					// same two ratios.
-					GetBANDNorm(BaseFreq, BandWidthFreq, ElimWidthFreq, ref BandWidthNorm, ref ElimWidthNorm);
+					// In fixed-order mode the edge ratio is not checked above, so on failure the
+					// half-bandwidth ratio checked above is used.
+					if (!GetBANDNorm(BaseFreq, BandWidthFreq, ElimWidthFreq, ref BandWidthNorm, ref ElimWidthNorm))
+					{
+						BandWidthNorm = BandWidthFreq / 2 / BaseFreq;
+					}
 					FirConf[FilterType].BandWidthNorm = BandWidthNorm;
 					FirConf[FilterType].ElimWidthNorm = ElimWidthNorm;
 					//
@@ -695,6 +698,7 @@ namespace Labdaq7
 							retstatus = "Dimension Error";
 							return retcode;
 						}
+						BandWidthNorm = BandWidthFreq / 2 / BaseFreq;
 					}
 					else
 					{
@@ -737,6 +741,7 @@ namespace Labdaq7
 					{
 						CheckIirFilter.FilterDimPreferred = true;
 						CheckIirFilter.FilterDim = IirConf[FilterType].Dimension;
+						CheckIirFilter.BandWidth = IirConf[FilterType].BandWidthNorm;
 					}
 					IirConf[FilterType].BaseFreq = CheckIirFilter.FreqCutOff;
 					IirConf[FilterType].Ripple = CheckIirFilter.BandRipple;
