@@ -809,16 +809,14 @@ namespace Labdaq7
                     {
                         OutArray[i] = 0;
 
-                        // Only the output at index HsArrayDim-1 is computed directly from InArray;
-                        // it is the first with a full window. Near and far indices walk inward
+                        // The output at index HsArrayDim-1 is the first with a full window of
+                        // InArray; earlier outputs read the samples before InArray[0] from the
+                        // zeroed history in row 0 of BuffArray. Near and far indices walk inward
                         // from both ends of the window, using coefficient symmetry to halve the
                         // multiplies: h[k]*(x[near]+x[far]).
                         if (i == HsArrayDim - 1)   // echo
                         {
                             wDataFarCnt = j;
-                            // wDataNearCnt = j-(HsArrayDim-1) is negative for every i below
-                            // HsArrayDim-1. Array access then throws, the catch sets the result to
-                            // false, and entries already written stay in OutArray.
                             wDataNearCnt = wDataFarCnt - (HsArrayDim - 1); // must be LE to index 'j'
 
                             for (k = 0; k <= wDataCntMiddle; k++)
@@ -843,14 +841,14 @@ namespace Labdaq7
 
                             for (k = 0; k <= wDataCntMiddle; k++)
                             {
-                                OutArray[i] = OutArray[i] + (HsArray[k] * (BuffArray[1, wDataNearCnt] + BuffArray[1, wDataFarCnt]));
+                                OutArray[i] = OutArray[i] + (HsArray[k] * (BuffSample(InArray, wDataNearCnt) + BuffSample(InArray, wDataFarCnt)));
                                 wDataNearCnt = wDataNearCnt + 1;
                                 wDataFarCnt = wDataFarCnt - 1;
                             }
 
                             if (wIsOdd == true)
                             {
-                                OutArray[i] = OutArray[i] + (HsArray[wDataCntMiddle + 1] * BuffArray[1, wDataNearCnt]);
+                                OutArray[i] = OutArray[i] + (HsArray[wDataCntMiddle + 1] * BuffSample(InArray, wDataNearCnt));
                             }
                         }
 
@@ -867,6 +865,13 @@ namespace Labdaq7
             return wResult;
         }
 
+
+        private double BuffSample(double[] InArray, int Idx)   // history from row 0 for negative index
+        {
+            if (Idx < 0)
+                return BuffArray[0, FIRHsArrayDimMax + Idx];
+            return InArray[Idx];
+        }
 
         /*********************
           thru filtering methods
@@ -1038,12 +1043,13 @@ namespace Labdaq7
 
             // The comb response is built straight from its difference equation y = 0.5*(x[n] -
             // x[n-D]): +0.5 at lag 0 and -0.5 at lag NCombDelay. HsArray is all zero for this
-            // type. NCombDelay must stay below 512 or this indexing throws.
+            // type. A lag of 512 or more wraps modulo the transform length, which gives the same
+            // sampled response.
             if (FIRFilterType == DspCommon.TFilterType.ftCMB)
             {
                 // FFT SIM
                 wFFTReArray[0] = 0.5;                                  // odd sym
-                wFFTReArray[NCombDelay] = -0.5;                        // odd sym
+                wFFTReArray[NCombDelay % wFFTCnt] += -0.5;             // odd sym
             }
             else
             {
