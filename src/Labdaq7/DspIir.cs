@@ -334,8 +334,8 @@ namespace Labdaq7
             {
                 return this.NrmlBandWidth;
             }
-            // A band-width change only triggers a redesign for band-pass and band-reject filters.
-            // Other types pick it up on the next redesign.
+            // A band-width change only triggers a redesign for band-pass and band-reject filters,
+            // and for inverse-ripple designs. Other cases pick it up on the next redesign.
             set
             {
                 if (value != this.NrmlBandWidth)
@@ -348,6 +348,14 @@ namespace Labdaq7
                         case DspCommon.TFilterType.ftBRF:
                             {
                                 this.FSetupDone = FilterSetup();
+                                break;
+                            }
+                        default:
+                            {
+                                if (this.IIRFilterShape == TFilterShape.fsIChebyshev)
+                                {
+                                    this.FSetupDone = FilterSetup();
+                                }
                                 break;
                             }
                     }
@@ -553,13 +561,14 @@ namespace Labdaq7
                 case DspIir.TFilterShape.fsNChebyshev:
                 case DspIir.TFilterShape.fsIChebyshev:
                     {
-                        lFilterMul = Math.Acos(1 / lFilterRatio) / Math.Acos(1 / lTransitionFactor);
+                        lFilterMul = Math.Log(1 / lFilterRatio + Math.Sqrt(1 / (lFilterRatio * lFilterRatio) - 1))
+                            / Math.Log(1 / lTransitionFactor + Math.Sqrt(1 / (lTransitionFactor * lTransitionFactor) - 1));
                         break;
                     }
                 default:
                     {
                         // Smooth response: n = log(ratio)/log(k). The ripple shapes use the
-                        // inverse-cosine form on the line above.
+                        // inverse hyperbolic cosine form above.
                         lFilterMul = Math.Log10(lFilterRatio) / Math.Log10(lTransitionFactor);
                         break;
                     }
