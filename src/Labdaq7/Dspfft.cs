@@ -107,6 +107,7 @@ namespace Labdaq7
                 if (CurVal > (Math.PI / 2)) CurVal = CurVal - Math.PI;
                 if (CurVal > (Math.PI / 3)) CurVal = CurVal - Math.PI;   //depens on system 0.5
                 if (CurVal < -Math.PI) CurVal = CurVal + Math.PI;
+                if (CurVal < -(Math.PI / 2)) CurVal = CurVal + Math.PI;
 
                 // Builds on the already corrected previous element, so the output is a running sum
                 // of the folded step differences.
