@@ -533,9 +533,9 @@ namespace Labdaq7
         /// <param name="dataChannel"></param>
         public static void ClearDataChannel(int gDataChannel, int dataChannel)
         {
-            // Unlike Initial, a cleared channel is marked enabled, with an empty name, no arrays
+            // Like Initial, a cleared channel is marked unused, but with an empty name, no arrays
             // and a 0..0 range.
-            DataChannel[gDataChannel, dataChannel].Enable = true;          // 有効 Enable=true、指定なし Enable=false
+            DataChannel[gDataChannel, dataChannel].Enable = false;         // 有効 Enable=true、指定なし Enable=false
             DataChannel[gDataChannel, dataChannel].Name = "";              // チャンネル名 
             DataChannel[gDataChannel, dataChannel].Comment = "";           // コメント情報 
             DataChannel[gDataChannel, dataChannel].DecmalPoint = 3;        // 数値表示桁数
@@ -1339,7 +1339,7 @@ namespace Labdaq7
             ClearEventData(cgIndex);
 
             // Channels below ChannelNum get a fresh DataDbl of dataNum elements. The rest go
-            // through ClearDataChannel, which leaves them enabled with a null array and DataNum 0.
+            // through ClearDataChannel, which leaves them unused with a null array and DataNum 0.
             for (ch = 0; ch < DATA_CHANNEL_MAX; ch++)              // 単位、単位記号以外を初期化
             {
                 if (ch < MsrChannel.GDataChannel[cgIndex].ChannelNum)
