@@ -1084,7 +1084,7 @@ namespace Labdaq7
                 if (UnitConfig[ugrp, i].UnitName != "")
                 {
                     // The format "00" gives two digits for slots below 100. The parsers read
-                    // exactly two characters.
+                    // the digits up to the separator.
                     string str = i.ToString("00") + ":" + UnitConfig[ugrp, i].UnitName;
                     lst.Items.Add(str);
                 }
@@ -1132,9 +1132,10 @@ namespace Labdaq7
             for (i = 0; i < lst.Items.Count; i++)
             {
                 num = 0;
-                // Reads only the first two characters, so the prefix written by the list builders
-                // must stay two digits followed by the separator.
-                int.TryParse(lst.Items[i].ToString().Substring(0, 2), out num);
+                // Reads the digits before the separator, so the prefix written by the list builders
+                // must stay digits followed by the separator.
+                string item = lst.Items[i].ToString();
+                int.TryParse(item.Substring(0, item.IndexOf(':')), out num);
                 if (num == setindex)
                 {
                     lst.SelectedIndex = i;
@@ -1142,11 +1143,14 @@ namespace Labdaq7
                 }
             }
 
-            lst.SelectedIndex = 0;
+            if (lst.Items.Count > 0)
+            {
+                lst.SelectedIndex = 0;
+            }
         }
 
         /// <summary>
-        /// Matches by name rather than number. It strips the three-character "NN:" prefix and
+        /// Matches by name rather than number. It strips the "NN:" prefix up to the separator and
         /// compares with the name of slot setindex. The first item with that name wins. If nothing
         /// matches, it selects item 0.
         /// </summary>
@@ -1157,7 +1161,7 @@ namespace Labdaq7
             for (i = 0; i < lst.Items.Count; i++)
             {
                 string str = lst.Items[i].ToString();
-                str = str.Substring(3, str.Length - 3);
+                str = str.Substring(str.IndexOf(':') + 1);
                 if (str == UnitConfig[ugrp, setindex].UnitName)
                 {
                     lst.SelectedIndex = i;
@@ -1165,26 +1169,30 @@ namespace Labdaq7
                 }
             }
 
-            lst.SelectedIndex = 0;
+            if (lst.Items.Count > 0)
+            {
+                lst.SelectedIndex = 0;
+            }
         }
 
         // リストで選んだ番号を取得
         public static int GetUnitListIndex(ComboBox lst)
         {
             int num = 0;
-            int.TryParse(lst.Items[lst.SelectedIndex].ToString().Substring(0, 2), out num);
+            string item = lst.Items[lst.SelectedIndex].ToString();
+            int.TryParse(item.Substring(0, item.IndexOf(':')), out num);
             return num;
         }
 
         /// <summary>
-        /// Maps the list position straight to UNIT_CHST plus the position. This equals the listed
-        /// slot only when every earlier per-channel slot has a non-empty name, since GetUnitList2
-        /// skips empty names. For example, position 3 gives slot 103.
+        /// Reads the two-digit prefix written by GetUnitList2 for the selected item and adds
+        /// UNIT_CHST. For example, prefix 03 gives slot 103.
         /// </summary>
         public static int GetUnitListIndex2(ComboBox lst)
         {
             int num = 0;
-            num = UNIT_CHST + lst.SelectedIndex;
+            int.TryParse(lst.Items[lst.SelectedIndex].ToString().Substring(0, 2), out num);
+            num = UNIT_CHST + num;
             return num;
         }
 
