@@ -109,7 +109,11 @@ namespace Labdaq7
         {
             // The visible column and row counts depend on the control size, so they are recomputed
             // before repainting.
+            columnStart = 0;
+            rowStart = 0;
             ResizeSheet();
+            InitialHScroll();
+            InitialVScroll();
             pictureBox1.Invalidate();
         }
 
@@ -368,9 +372,10 @@ namespace Labdaq7
             Color cscBackcoler;
             cscCol = columnStart + col;
             cscRow = rowStart + row;
-            // The highlight is inclusive: it covers cells whose absolute column lies from selectX1
-            // to selectX2 and whose absolute row lies from selectY1 to selectY2.
-            if (selectX1 <= cscCol && cscCol <= selectX2 && selectY1 <= cscRow && cscRow <= selectY2)
+            // The highlight is inclusive: it covers cells whose absolute column lies between selectX1
+            // and selectX2 and whose absolute row lies between selectY1 and selectY2.
+            if (Math.Min(selectX1, selectX2) <= cscCol && cscCol <= Math.Max(selectX1, selectX2) &&
+                Math.Min(selectY1, selectY2) <= cscRow && cscRow <= Math.Max(selectY1, selectY2))
             {
                 cscBackcoler = cellSelectColor;
             }
@@ -573,11 +578,13 @@ namespace Labdaq7
             rowDataMax = rownum;
             columnStart = 0;
             columnWidth = new int[columnDataMax];
+            columnAlignment = new TextAlignment[columnDataMax];
             int totalHt = 0;
             for (int i = 0; i < columnDataMax; i++)
             {
                 columnWidth[i] = CELL_WD_DEF;
                 totalHt += columnWidth[i];
+                columnAlignment[i] = TextAlignment.Center;
             }
             rowStart = 0;
             rowHeight = new int[rowDataMax];
