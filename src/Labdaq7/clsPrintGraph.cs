@@ -1100,10 +1100,23 @@ namespace Labdaq7
 
             end = (start + (GraphCom.GraphConfig[gPanelNo, grcno].LgLinearDivValue * GraphCom.GraphConfig[gPanelNo, grcno].YDivNum));
 
-            // Y is always scaled on the linear left-axis settings after converting to the
+            double yValue = MsrUnit.GetSymbolValueFromDef(cgHandle, i, j, yAxisValue);
+            if (GraphCom.GraphConfig[gPanelNo, grcno].LgMode != GraphDef.enumGridMode.Linear)
+            {
+                // Log scale: one decade per division, starting at the base exponent.
+                if (yValue <= 0)
+                {
+                    return false;
+                }
+                start = GraphCom.GraphConfig[gPanelNo, grcno].LgLogBaseValue;
+                end = start + GraphCom.GraphConfig[gPanelNo, grcno].YDivNum;
+                yValue = Math.Log10(yValue);
+            }
+
+            // Y is scaled on the left-axis settings after converting to the
             // left-axis unit. Example: base 0, div 2, 5 divisions spans 0–10, so a value of 4 on a
             // 50 mm panel gives 20 mm.
-            step = (MsrUnit.GetSymbolValueFromDef(cgHandle, i, j, yAxisValue) - start) / (end - start) * grh;
+            step = (yValue - start) / (end - start) * grh;
 
             y = (float)step;
 
@@ -1523,9 +1536,9 @@ namespace Labdaq7
                 MsrChannel.GetChannelData(cgHandle, 0, dataEnd, ref starttm, ref valueY);
 
                 double xx;
-                // The last X value is rounded up. For example, 95.2 s becomes 96, and at 1 s/div
-                // with 20 divisions that is 4.8, giving 5 pages.
-                double step = Math.Ceiling(starttm);
+                // The last X value is used as is. For example, 95.2 s at 1 s/div with 20
+                // divisions is 4.76, giving 5 pages.
+                double step = starttm;
 
                 double grep = 0;
                 if (MsrChannel.GDataChannel[cgHandle].CgType == 0)
