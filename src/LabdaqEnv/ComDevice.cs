@@ -328,10 +328,10 @@ namespace LabdaqEnv
 
                 // The 7-byte header is read into an 8-byte buffer so that an error code can fill
                 // index 7.
-                Comports[index].Read(rxbuff, 0, 7 );        //Label(2 byte)+Datalen(2 byte)+Rwmode(1 byte)+Address(2 byte) =7 byte
+                ReadFull(Comports[index], rxbuff, 0, 7);        //Label(2 byte)+Datalen(2 byte)+Rwmode(1 byte)+Address(2 byte) =7 byte
 
-                // The length field counts the reply bytes after the 7-byte header. That is payload
-                // plus CRC, and no rwmode or address, because those were already read.
+                // The length field counts rwmode, address, payload and CRC, as in the request, so
+                // rxLen - 3 bytes follow the 7-byte header.
                 rxLen = BitConverter.ToInt16( rxbuff,2);
                 // Datalen is reused here to hold the reply's address field, bytes 5 and 6.
                 Datalen = BitConverter.ToUInt16(rxbuff,5);
@@ -372,8 +372,8 @@ namespace LabdaqEnv
                 else            // normal response
                 {
                     rxbuff = new byte[rxLen];
-                    Comports[index].Read(rxbuff, 0, rxLen);
-                    // The 5 subtracted from rxLen are taken off the end of the bytes read; for
+                    ReadFull(Comports[index], rxbuff, 0, rxLen - 3);
+                    // The 2 CRC bytes are taken off the end of the bytes read; for
                     // rxLen 10 the first 5 bytes become ReceiveData.
                     ReceiveData = new byte[rxLen-5];
                     for (i = 0; i < rxLen-5; i++)
@@ -395,6 +395,14 @@ namespace LabdaqEnv
             return true;
         }
 
+        private static void ReadFull(SerialPort port, byte[] buf, int offset, int count)
+        {
+            int got = 0;
+            while (got < count)
+            {
+                got += port.Read(buf, offset + got, count - got);
+            }
+        }
 
     }
 }
