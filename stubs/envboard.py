@@ -111,11 +111,9 @@ class Board:
             ti = self.memory_start + i * self.interval()
             v = self.sensing(ti)[1:]
             tc = self.time_counter(ti)
-            if addr == 0x500E:   # time counter is read as u32 by ReadMemoryData's long branch
-                out += struct.pack('<II', i, tc & 0xFFFFFFFF) + struct.pack('<hhhihhhhh', *v)
+            out += struct.pack('<IQ', i, tc) + struct.pack('<hhhihhhhh', *v)
+            if addr == 0x500E:   # long records add vibration values and flags
                 out += struct.pack('<BHHH9H3B', *([0] * 16))
-            else:
-                out += struct.pack('<IQ', i, tc) + struct.pack('<hhhihhhhh', *v)
         return out
 
     def read(self, addr, data, t):

@@ -1045,7 +1045,7 @@ namespace LabdaqEnv
                         // The fields are read in the exact order and width the device sends them.
                         // Reordering or changing a width shifts every following field.
                         ReadMemoryDataBuff[i].MemoryIndex = UInt32FromReceiveBuff();
-                        ReadMemoryDataBuff[i].TimeCounter = UInt32FromReceiveBuff();
+                        ReadMemoryDataBuff[i].TimeCounter = UInt64FromReceiveBuff();
                         ReadMemoryDataBuff[i].Tempe = Int16FromReceiveBuff();
                         ReadMemoryDataBuff[i].Rhum = Int16FromReceiveBuff();
                         ReadMemoryDataBuff[i].Alight = Int16FromReceiveBuff();
@@ -1984,7 +1984,7 @@ namespace LabdaqEnv
                     res = ReadDeviceInformation(i);
                     if (res == true)
                     {
-                        // j counts opened ports and i is the COM list index. PortIndexList maps
+                        // j counts boards that answered and i is the COM list index. PortIndexList maps
                         // one to the other.
                         BoardConfig.PortIndexList[j] = i;
                         BoardConfig.Enabled[j] = false;
@@ -1993,11 +1993,11 @@ namespace LabdaqEnv
                         BoardConfig.FirmwareRevision[j] = ReadDeviceInformationBuff.strFirmwareRevision;
                         BoardConfig.HardwareRevision[j] = ReadDeviceInformationBuff.strHardwareRevision;
                         BoardConfig.ManufactureName[j] = ReadDeviceInformationBuff.strManufactureName;
+                        j = j + 1;
                     }
 
                     //*** 閉じる ***
                     ComDevice.CloseComport(i);
-                    j = j + 1;
                 }
             }
             BoardConfig.PortNumber = j;
