@@ -229,6 +229,7 @@ namespace Talrabex
         public bool CreateSignal(bool DaOutOn)
         {
             int count, OutIndex, ch;
+            bool Generated;
 
             double FGenerate = FuncGenConfig.SignalBaseFreq;
             double FModulate = FuncGenConfig.SignalModulateFreq;
@@ -242,47 +243,51 @@ namespace Talrabex
             switch (FuncGenConfig.SignalType)
             {
                 case 0:
-                    GenerateSineWave(FGenerate, FSampling, ref DataArray, DataCnt);
+                    Generated = GenerateSineWave(FGenerate, FSampling, ref DataArray, DataCnt);
                     break;
                 case 1:
-                    GenerateSine2Wave(FGenerate, FSampling, ref DataArray, DataCnt);
+                    Generated = GenerateSine2Wave(FGenerate, FSampling, ref DataArray, DataCnt);
                     break;
                 case 2:
-                    GenerateSquareWave(FGenerate, FSampling, ref DataArray, DataCnt);
+                    Generated = GenerateSquareWave(FGenerate, FSampling, ref DataArray, DataCnt);
                     break;
                 case 3:
-                    GenerateTriangleWave(FGenerate, FSampling, ref DataArray, DataCnt);
+                    Generated = GenerateTriangleWave(FGenerate, FSampling, ref DataArray, DataCnt);
                     break;
                 case 4:
-                    GenerateSawtoothWave(FGenerate, FSampling, ref DataArray, DataCnt);
+                    Generated = GenerateSawtoothWave(FGenerate, FSampling, ref DataArray, DataCnt);
                     break;
                 case 5:
-                    GenerateAMWave(FModulate, FGenerate, FSampling, ref DataArray, DataCnt);
+                    Generated = GenerateAMWave(FModulate, FGenerate, FSampling, ref DataArray, DataCnt);
                     break;
                 case 6:
-                    GenerateAM2Wave(FGenerate, FSampling, ref DataArray, DataCnt);
+                    Generated = GenerateAM2Wave(FGenerate, FSampling, ref DataArray, DataCnt);
                     break;
                 case 7:
-                    GenerateAM3Wave(FGenerate, FSampling, ref DataArray, DataCnt);
+                    Generated = GenerateAM3Wave(FGenerate, FSampling, ref DataArray, DataCnt);
                     break;
                 case 8:
-                    GenerateImpulseWave(ref DataArray, DataCnt);
+                    Generated = GenerateImpulseWave(ref DataArray, DataCnt);
                     break;
                 case 9:
-                    GenerateStepWave(ref DataArray, DataCnt);
+                    Generated = GenerateStepWave(ref DataArray, DataCnt);
                     break;
                 case 10:
-                    GenerateGaussianNoise(ref DataArray, DataCnt);
+                    Generated = GenerateGaussianNoise(ref DataArray, DataCnt);
                     break;
                 case 11:
-                    GenerateUniformNoise(ref DataArray, DataCnt);
+                    Generated = GenerateUniformNoise(ref DataArray, DataCnt);
                     break;
                 case 12:
-                    GenerateChirpWave(FGenerate, FSampling, ref DataArray, DataCnt);
+                    Generated = GenerateChirpWave(FGenerate, FSampling, ref DataArray, DataCnt);
                     break;
                 default:
-                    GenerateSineWave(FGenerate, FSampling, ref DataArray, DataCnt);
+                    Generated = GenerateSineWave(FGenerate, FSampling, ref DataArray, DataCnt);
                     break;
+            }
+            if (!Generated && DataCnt > 0)
+            {
+                return false;
             }
             //
             // 一部のチャネルにDAC出力する場合を追加
@@ -313,8 +318,8 @@ namespace Talrabex
                 else
                 {
                     WVOutChannel = MsrChannel.GDataChannel[WvOutCg].ChannelNum - 1;
-                    // Channel indices at 96 and above are rejected in this branch.
-                    if (WVOutChannel >= 96)
+                    // Channel indices below 0 or at 96 and above are rejected in this branch.
+                    if (WVOutChannel < 0 || WVOutChannel >= 96)
                     {
                         return false;
                     }
