@@ -67,7 +67,7 @@ namespace Labdaq7
             grcon.BgLineaDrawDigits = (int)numericUpDownLineaDrawDigits.Value;
             grcon.BgLogBaseValue = (int)numericUpDownLogBaseValue.Value;
             grcon.BgLogDrawStyle = (GraphDef.enumLogDrawStyle)comboBoxLogDrawStyle.SelectedItem;
-            grcon.BgUnit = fmSetGraphWindowLeft.GetUnitNo(comboBoxUnit);
+            grcon.BgUnit = MsrUnit.GetUnitListIndex(comboBoxUnit);
             grcon.BgUnitSymbol = comboBoxUnitSymbol.SelectedIndex;
             grcon.BgDateTimeDiv = comboBoxDateTimeDiv.SelectedIndex;
             grcon.BgDateTimeMode = comboBoxDateTimeMode.SelectedIndex;

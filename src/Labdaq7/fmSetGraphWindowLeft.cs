@@ -59,7 +59,7 @@ namespace Labdaq7
             grcon.LgLineaDrawDigits = (int)numericUpDownLineaDrawDigits.Value;
             grcon.LgLogBaseValue = (int)numericUpDownLogBaseValue.Value;
             grcon.LgLogDrawStyle = (GraphDef.enumLogDrawStyle)comboBoxLogDrawStyle.SelectedItem;
-            grcon.LgUnit = GetUnitNo(comboBoxUnit);
+            grcon.LgUnit = MsrUnit.GetUnitListIndex(comboBoxUnit);
             grcon.LgUnitSymbol = comboBoxUnitSymbol.SelectedIndex;
 
             GraphCom.GraphConfig[GPanelNo, GraphNo] = grcon;
@@ -87,18 +87,7 @@ namespace Labdaq7
         internal static void SetupUnitCombo(int ugrp, ComboBox lstUnit, ComboBox lstSymbol, int unit, int symbol)
         {
             MsrUnit.GetUnitList(ugrp, lstUnit);
-
-            // MsrUnit.SetUnitListIndex reads only two digits, but channel units (100 + ch) are
-            // listed with three, so the number is matched here up to the ':'.
-            lstUnit.SelectedIndex = 0;
-            for (int i = 0; i < lstUnit.Items.Count; i++)
-            {
-                if (GetUnitNo(lstUnit.Items[i]) == unit)
-                {
-                    lstUnit.SelectedIndex = i;
-                    break;
-                }
-            }
+            MsrUnit.SetUnitListIndex(lstUnit, unit);
             // Selecting the unit has filled the symbol list (SetupSymbolCombo).
             if (symbol >= 0 && symbol < lstSymbol.Items.Count)
             {
@@ -109,22 +98,9 @@ namespace Labdaq7
         // 選んだ単位の記号リストを設定（基準単位を選ぶ）
         internal static void SetupSymbolCombo(int ugrp, ComboBox lstUnit, ComboBox lstSymbol)
         {
-            int unit = GetUnitNo(lstUnit);
+            int unit = MsrUnit.GetUnitListIndex(lstUnit);
             MsrUnit.GetSymbolList(ugrp, unit, lstSymbol);
             lstSymbol.SelectedIndex = MsrUnit.GetDefaultSymbolNo(ugrp, unit);
-        }
-
-        // リストで選んだ単位番号を取得
-        internal static int GetUnitNo(ComboBox lstUnit)
-        {
-            return GetUnitNo(lstUnit.SelectedItem);
-        }
-
-        // "NN:name" の NN（100以上は3桁）
-        static int GetUnitNo(object item)
-        {
-            string str = item.ToString();
-            return MyCsBase.StrToInt(str.Substring(0, str.IndexOf(':')));
         }
 
         // リニア目盛の基準値と1目盛の値を読む（1目盛の値は正）

@@ -59,7 +59,7 @@ namespace Labdaq7
             grcon.RgLineaDrawDigits = (int)numericUpDownLineaDrawDigits.Value;
             grcon.RgLogBaseValue = (int)numericUpDownLogBaseValue.Value;
             grcon.RgLogDrawStyle = (GraphDef.enumLogDrawStyle)comboBoxLogDrawStyle.SelectedItem;
-            grcon.RgUnit = fmSetGraphWindowLeft.GetUnitNo(comboBoxUnit);
+            grcon.RgUnit = MsrUnit.GetUnitListIndex(comboBoxUnit);
             grcon.RgUnitSymbol = comboBoxUnitSymbol.SelectedIndex;
 
             GraphCom.GraphConfig[GPanelNo, GraphNo] = grcon;
