@@ -219,6 +219,44 @@ namespace LabdaqEnv.Tests
             });
         }
 
+        // A shrunk window still scrolls the data list down to its last row.
+        [Fact]
+        public void DataListScrollsToItsLastRowAfterTheWindowShrinks()
+        {
+            RunMainWindow(fm =>
+            {
+                SheetCtrl sheet = fm.ShowDataList();
+                sheet.FindForm().Height -= 200;
+                Application.DoEvents();
+                VScrollBar bar = Ctl<VScrollBar>(sheet, "vScrollBar1");
+                typeof(ScrollBar).GetMethod("OnScroll", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(bar, new object[] { new ScrollEventArgs(ScrollEventType.EndScroll, bar.Maximum) });
+
+                // the rows drawn from the scrolled-to start reach the last one
+                Assert.Equal(sheet.rowDataMax, Field<int>(sheet, "rowStart") + Field<int>(sheet, "rowMax"));
+            });
+        }
+
+        // The channel dialog lists the data set's channels, not the free slots after them.
+        [Fact]
+        public void ChannelDialogListsTheDataSetsChannelsOnly()
+        {
+            RunMainWindow(fm =>
+            {
+                GraphCtrl g = Ctl<GraphCtrl>(fm, "graphCtrl00");
+                int listed = -1;
+                Timer t = OnForm(f => f is fmSetGraphChannel, f =>
+                {
+                    listed = Ctl<CheckedListBox>(f, "checkedListBoxChannel").Items.Count;
+                    f.Close();
+                });
+                Field<ContextMenuStrip>(g, "contextMenuStrip1").Items["setChannelDrawToolStripMenuItem"].PerformClick();
+                t.Dispose();
+
+                Assert.Equal(MsrChannel.GDataChannel[Cg].ChannelNum, listed);
+            });
+        }
+
         [Fact]
         public void PrintDrawsEveryPageOfTheCount()
         {
