@@ -34,8 +34,8 @@ namespace Labdaq7
             fmSetGraphChannel.SetupChannelCheckList(GChannelNo, checkedListBoxChannel, grcon);
 
             checkBoxDigitalValueOn.Checked = (grcon.DigitalValueOn == 1);
-            numericUpDownMarkerSize.Value = (decimal)grcon.LChannnelDraw[0].MarkerSize;
-            numericUpDownLineSize.Value = (decimal)grcon.LChannnelDraw[0].LineSize;
+            numericUpDownMarkerSize.Value = grcon.LChannnelDraw[0].MarkerSize;
+            numericUpDownLineSize.Value = grcon.LChannnelDraw[0].LineSize;
             buttonMarkerColor.BackColor = grcon.LChannnelDraw[0].MarkerColor;
             buttonLineColor.BackColor = grcon.LChannnelDraw[0].LineColor;
             buttonBackColor.BackColor = grcon.BackColor;

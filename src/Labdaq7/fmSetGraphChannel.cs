@@ -43,13 +43,13 @@ namespace Labdaq7
             {
                 k = Math.Min(ch, grcon.LChannnelDraw.Length - 1);
                 LineColor[ch] = grcon.LChannnelDraw[k].LineColor;
-                LineSize[ch] = (int)grcon.LChannnelDraw[k].LineSize;
+                LineSize[ch] = grcon.LChannnelDraw[k].LineSize;
             }
             for (k = 0; k < grcon.LgYChannelNum; k++)
             {
                 ch = grcon.LgYChannel[k];
                 LineColor[ch] = grcon.LChannnelDraw[k].LineColor;
-                LineSize[ch] = (int)grcon.LChannnelDraw[k].LineSize;
+                LineSize[ch] = grcon.LChannnelDraw[k].LineSize;
             }
 
             SetupChannelCheckList(GChannelNo, checkedListBoxChannel, grcon);

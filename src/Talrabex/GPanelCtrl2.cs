@@ -515,7 +515,7 @@ namespace Talrabex
                 // LnHt is the row pitch: a column's rows share the panel height. With no channels
                 // configured Xpnum is 0, and this float division gives infinity rather than an
                 // exception.
-                LnHt = ((int)ht - ofY1 * 2) / Xpnum;
+                LnHt = (ht - ofY1 * 2) / Xpnum;
 
                 // 背景
                 rc = new System.Drawing.Rectangle(0, 0, wd, ht);
