@@ -1535,17 +1535,16 @@ namespace Labdaq7
 
                 MsrChannel.GetChannelData(cgHandle, 0, dataEnd, ref starttm, ref valueY);
 
+                // The last X value over one page's span, rounded up. For example, 95.2 s at 1 s/div
+                // with 20 divisions is 4.76, giving 5 pages.
                 double xx;
-                // The last X value is used as is. For example, 95.2 s at 1 s/div with 20
-                // divisions is 4.76, giving 5 pages.
-                double step = starttm;
 
                 double grep = 0;
                 if (MsrChannel.GDataChannel[cgHandle].CgType == 0)
                     {
                         grep = MsrUnit.GetDefValueFromSymbol(0, (int)DataDef.enumDatatypeClass.Dt_time, MsrFile.PrintConfig.TimeUnit, MsrFile.PrintConfig.TimePitch);
 
-                        xx = (step - gosa) / (grep * pagexdiv);
+                        xx = (starttm - gosa) / (grep * pagexdiv);
 
                         i = (int)Math.Ceiling(xx);
                     }
@@ -1553,7 +1552,7 @@ namespace Labdaq7
                     {
                         grep = MsrUnit.GetDefValueFromSymbol(0, (int)DataDef.enumDatatypeClass.Dt_freq, MsrFile.PrintConfig.FrequencyUnit, MsrFile.PrintConfig.FrequencyPitch);
 
-                         xx = (step - gosa) / (grep * pagexdiv);
+                         xx = (starttm - gosa) / (grep * pagexdiv);
 
                         i = (int)Math.Ceiling(xx);
                     }

@@ -319,7 +319,7 @@ namespace Talrabex
                 {
                     WVOutChannel = MsrChannel.GDataChannel[WvOutCg].ChannelNum - 1;
                     // Channel indices below 0 or at 96 and above are rejected in this branch.
-                    if (WVOutChannel < 0 || WVOutChannel >= 96)
+                    if (WVOutChannel < 0 || WVOutChannel >= MsrChannel.DATA_CHANNEL_MAX)
                     {
                         return false;
                     }
