@@ -1185,15 +1185,12 @@ namespace Labdaq7
         }
 
         /// <summary>
-        /// Reads the two-digit prefix written by GetUnitList2 for the selected item and adds
-        /// UNIT_CHST. For example, prefix 03 gives slot 103.
+        /// Reads the prefix written by GetUnitList2 for the selected item and adds UNIT_CHST.
+        /// For example, prefix 03 gives slot 103.
         /// </summary>
         public static int GetUnitListIndex2(ComboBox lst)
         {
-            int num = 0;
-            int.TryParse(lst.Items[lst.SelectedIndex].ToString().Substring(0, 2), out num);
-            num = UNIT_CHST + num;
-            return num;
+            return UNIT_CHST + GetUnitListIndex(lst);
         }
 
         // リストに記号を並べる
