@@ -610,7 +610,7 @@ namespace Labdaq7
             int s = 0;
 
             // First pass checks that at least gpNum panel slots are free. The second pass goes on
-            // from the slot where this one stopped and counts gpNum2 more. No slot is reserved
+            // after the slot where this one stopped and counts gpNum2 more. No slot is reserved
             // until both counts pass, so a shortage returns -1 with every GPanelConfig entry
             // unchanged.
             for (n = 0; n < DATASET_MAX; n++)
@@ -632,7 +632,7 @@ namespace Labdaq7
 
             s = 0;
 
-            for (; n < DATASET_MAX; n++)
+            for (n++; n < DATASET_MAX; n++)
             {
                 if (GraphCom.GPanelConfig[n].Enable == false)
                 {
@@ -672,8 +672,8 @@ namespace Labdaq7
             int i1, i2, i3;
 
             // Identity fields are written only after the panels are reserved, so a panel shortage
-            // leaves the slot free. From here on DataType is set and the slot counts as loaded
-            // even if the file load below returns -1.
+            // leaves the slot free. A file load that fails below frees the slot, its panels and
+            // channel group again.
             Datasets[ds].Title = title;
             Datasets[ds].Comment = comment;
             Datasets[ds].DataType = datatype;
@@ -697,6 +697,7 @@ namespace Labdaq7
                     MsrChannel.CreateChannelGroupLabdaq(cgHandle, dataHandle);
                     if (MsrFile.LoadDataLabdaqFile(dataHandle, cgHandle) == false)
                     {
+                        DeleteDataSet(ds);
                         return (-1);
                     }
                     MsrChannel.GetChannelGroupDataMaxMin(cgHandle);
@@ -709,6 +710,7 @@ namespace Labdaq7
                     MsrChannel.CreateChannelGroupText(cgHandle, dataHandle);
                     if (MsrFile.LoadDataTextFile(dataHandle, cgHandle, out i1) == false)
                     {
+                        DeleteDataSet(ds);
                         return (-1);
                     }
                     MsrChannel.GetChannelGroupDataMaxMin(cgHandle);
@@ -720,6 +722,7 @@ namespace Labdaq7
                     MsrChannel.CreateChannelGroupMat(cgHandle, dataHandle);
                     if (MsrFile.LoadDataMatlabFile(dataHandle, cgHandle) == false)
                     {
+                        DeleteDataSet(ds);
                         return (-1);
                     }
 
@@ -732,6 +735,7 @@ namespace Labdaq7
                     MsrChannel.CreateChannelGroupChart(cgHandle, dataHandle);
                     if (MsrFile.LoadDataLabChartFile(dataHandle, cgHandle) == false)
                     {
+                        DeleteDataSet(ds);
                         return (-1);
                     }
                     MsrChannel.GetChannelGroupDataMaxMin(cgHandle);
@@ -743,6 +747,7 @@ namespace Labdaq7
                     MsrChannel.CreateChannelGroupEdf(cgHandle, dataHandle);
                     if (MsrFile.LoadPhysicalDataEdfFile(dataHandle, cgHandle) == false)
                     {
+                        DeleteDataSet(ds);
                         return (-1);
                     }
                     MsrChannel.GetChannelGroupDataMaxMin(cgHandle);

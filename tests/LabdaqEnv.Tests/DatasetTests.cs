@@ -285,16 +285,50 @@ namespace LabdaqEnv.Tests
         }
 
         [Fact]
-        public void AMissingFileOrAnUnreadableTextHeaderMakesNoDataSet()
+        public void AMissingFileAnUnreadableTextHeaderOrCutDataMakesNoDataSet()
         {
             Start();
             string bad = Path.Combine(Tmp, "bad.csv");
             File.WriteAllText(bad, "no header\n1,2,3\n");
+            // ヘッダは読めるが最後のサンプルが欠けた .dat
+            string cut = Path.Combine(Tmp, "cut.dat");
+            Assert.True(fmMain.SaveDatasetFile(Sine(5, 100, 1), cut));
+            using (FileStream fs = new FileStream(cut, FileMode.Open))
+            {
+                fs.SetLength(fs.Length - 8);
+            }
+            int sets = Array.FindAll(clsDataset.Datasets, d => d.DataType != -1).Length;
+            int panels = Array.FindAll(GraphCom.GPanelConfig, p => p.Enable).Length;
 
             Assert.Equal(-1, fmMain.OpenDataFile(Path.Combine(Tmp, "missing.dat")));
             Assert.Equal(-1, fmMain.OpenDataFile(bad));
-            // 開けなかったファイルのハンドルは残さない
+            Assert.Equal(-1, fmMain.OpenDataFile(cut));
+            // 開けなかったファイルのハンドル、データセットとパネルは残さない
             Assert.Equal(-1, MsrFile.LoadTextConfig[0].handle);
+            Assert.True(Array.TrueForAll(MsrFile.LabdaqConfig, c => c.handle == -1));
+            Assert.Equal(sets, Array.FindAll(clsDataset.Datasets, d => d.DataType != -1).Length);
+            Assert.Equal(panels, Array.FindAll(GraphCom.GPanelConfig, p => p.Enable).Length);
+        }
+
+        // ボード再検索で計測データセットを作り直すとき、空きパネルが主パネルの数しかなければ作らない
+        [Fact]
+        public void MeasurementDataSetNeedsAFreePanelForEachOfItsPanels()
+        {
+            Start();
+            int ad = clsDataset.CurAdDsHandle;
+            int gpNum = clsDataset.Datasets[ad].GPanelNum;
+            clsDataset.DeleteDataSet(ad);
+            int free = Array.FindAll(GraphCom.GPanelConfig, p => !p.Enable).Length;
+            for (int n = 0; free > gpNum; n++)
+            {
+                if (!GraphCom.GPanelConfig[n].Enable)
+                {
+                    GraphCom.GPanelConfig[n].Enable = true;
+                    free--;
+                }
+            }
+
+            Assert.Equal(-1, clsDataset.CreateDataSet(clsComBase.APP_TITLE, "", clsDataset.DSTYPE_AD, 0, 0, 0));
         }
     }
 }
