@@ -800,8 +800,10 @@ namespace Labdaq7 {
             int i, j;
             string str, dstr;
             string sstr;
+            // Rounded first, so a fraction that rounds up to a whole second carries into it.
+            dsecval = Math.Round(dsecval, 3, MidpointRounding.AwayFromZero);
             sectoint = (int)Math.Truncate(dsecval);
-            sstr = (dsecval - Math.Truncate(dsecval)).ToString("0.000s");
+            sstr = Math.Abs(dsecval - Math.Truncate(dsecval)).ToString("0.000s");
             secint = sectoint % 60;
             miniint = ((sectoint - secint) / 60) % 60;
             hourint = (sectoint - secint - miniint*60) / 3600;
@@ -823,7 +825,9 @@ namespace Labdaq7 {
                 str = dayint.ToString()+"d"+hourint.ToString()+"h"+miniint.ToString()+"m"+secint.ToString();
             }
             // Substring(1) drops the leading "0" of the fraction text "0.500s", leaving ".500s".
-            str += sstr.Substring(1);
+            // The fraction has no sign, so a negative value gets its minus in front: -0.5 gives
+            // "-0.500s".
+            str = (dsecval < 0 ? "-" : "") + str + sstr.Substring(1);
             dstr = "";
             j = 0;
             // Keeps only the first minus sign, because each part carries its own sign. Example:
@@ -850,10 +854,11 @@ namespace Labdaq7 {
             string str, dstr;
             double tmpval;
             string sstr, pstr;
+            dsecval = Math.Round(dsecval, digit, MidpointRounding.AwayFromZero);
             sectoint = (int)Math.Truncate(dsecval);
-            tmpval = dsecval - Math.Truncate(dsecval);
+            tmpval = Math.Abs(dsecval - Math.Truncate(dsecval));
             // Same split as GetTimeStringFromSec, but the fraction has digit decimal places.
-            // Example: 1.25 with digit 1 gives "1.3s" or "1.2s", depending on how "f1" rounds.
+            // Example: 1.25 with digit 1 gives "1.3s".
             pstr = "f" + digit.ToString();
             sstr = tmpval.ToString(pstr) + "s";
             secint = sectoint % 60;
@@ -882,7 +887,7 @@ namespace Labdaq7 {
             {
                 str = dayint.ToString() + "d" + hourint.ToString() + "h" + miniint.ToString() + "m" + secint.ToString();
             }
-            str += sstr.Substring(1);
+            str = (dsecval < 0 ? "-" : "") + str + sstr.Substring(1);
             dstr = "";
             j = 0;
             for (i = 0; i < str.Length; i++)
