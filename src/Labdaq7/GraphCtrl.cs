@@ -4336,8 +4336,8 @@ namespace Labdaq7
 
             // The mid value is the centre of the autoscaled data range, used to recentre the axis.
             double mid = (grcon.XDataMax + grcon.XDataMin) / 2;
-            double days = ((TimeSpan)(grcon.XDateTimeMax - grcon.XDateTimeMax)).TotalSeconds / 2;
-            System.DateTime dmid = grcon.XDateTimeMax.AddSeconds(days);
+            double days = ((TimeSpan)(grcon.XDateTimeMax - grcon.XDateTimeMin)).TotalSeconds / 2;
+            System.DateTime dmid = grcon.XDateTimeMin.AddSeconds(days);
             GraphCom.MoveGraphGridBySetValueMid(ref grcon, GChannelNo,
                                                     grid, mid, dmid);
         }
