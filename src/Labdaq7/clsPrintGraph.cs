@@ -624,8 +624,7 @@ namespace Labdaq7
                 DrawHeader(dsHandle, true);
             gpno = 0;
             // Panels are numbered row by row, and gpno is the GraphConfig index for each panel.
-            // Every panel gets the full page width, so XNum greater than 1 makes panels in the
-            // same row overlap.
+            // The panels of a row share the page width in XNum equal columns.
             for (yy = 0; yy < GraphCom.GPanelConfig[gPanelNo].YNum; yy++)
             {
                 for (xx = 0; xx < GraphCom.GPanelConfig[gPanelNo].XNum; xx++)
@@ -633,7 +632,8 @@ namespace Labdaq7
                     p1 = HDHeight + yy * hd2;
                     p2 = HDHeight + yy * hd2 + hd2;
 
-                    rc = new RectangleF(startx, p1, hd3 - startx, p2 - p1);
+                    rc = new RectangleF(startx + xx * (hd3 - startx) / GraphCom.GPanelConfig[gPanelNo].XNum, p1,
+                                        (hd3 - startx) / GraphCom.GPanelConfig[gPanelNo].XNum, p2 - p1);
 
                     DrawFrame(gPanelNo, gpno, gHandle, rc);
                     DrawData(gPanelNo, gpno, gHandle, rc);
