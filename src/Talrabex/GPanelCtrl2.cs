@@ -304,11 +304,13 @@ namespace Talrabex
                         System.Drawing.SizeF len = new SizeF();
                         fontTmp = new System.Drawing.Font(fn, (float)ff);
                         len = gr.MeasureString(strChName, fontTmp);
+                        fontTmp.Dispose();
                         // wt
 
                         System.Drawing.SizeF len1 = new SizeF();
                         fontTmp = new System.Drawing.Font(fn, (float)ff);
                         len1 = gr.MeasureString(strUnitName, fontTmp);
+                        fontTmp.Dispose();
 
                         System.Drawing.SizeF len2 = new SizeF();
                         // The value text is measured at twice the candidate size, matching the
@@ -316,6 +318,7 @@ namespace Talrabex
                         // drawn.
                         fontTmp = new System.Drawing.Font(fn, (float)(ff * 2));
                         len2 = gr.MeasureString(strChVal, fontTmp);
+                        fontTmp.Dispose();
 
                         // lzero counts the channels measured so far. While it is 0 the first
                         // channel's sizes seed the maxima, and later channels only raise them.
@@ -417,6 +420,9 @@ namespace Talrabex
 
             //  実データ出力処理
 
+            fontChN.Dispose();
+            fontChVal.Dispose();
+            fontUnitN.Dispose();
             fontChN = new System.Drawing.Font(fn, (float)(ChFSize));
             fontChVal = new System.Drawing.Font(fn, (float)(ChValFSize));
             fontUnitN = new System.Drawing.Font(fn, (float)(UnitFSize));
@@ -579,6 +585,15 @@ namespace Talrabex
 
                 }
             }
+
+            fontChN.Dispose();
+            fontChVal.Dispose();
+            fontUnitN.Dispose();
+            brushBack.Dispose();
+            brushChN.Dispose();
+            brushChVal.Dispose();
+            brushUnitN.Dispose();
+            pen.Dispose();
         }
 
 
