@@ -1089,7 +1089,7 @@ namespace Labdaq7 {
             fmShowWait waitForm = null;
             try
             {
-                int i, fieldNum, rowNum;
+                int i, fieldNum, rowNum, xcol;
                 string text;
                 DateTime startTime;
                 waitForm = new fmShowWait();
@@ -1123,31 +1123,32 @@ namespace Labdaq7 {
                     text = MyCsBase.StringField[1];
                     text = text.Substring(0, text.Length - 2);
                     LoadTextConfig[textHandle].SamplingFreq = MyCsBase.StrToDouble(text);
-                    //'チャンネル名
+                    //'チャンネル名 (X軸データ列があれば先頭は空欄、最後の列はイベントマーカ)
                     MyCsBase.GetFieldFromStringLine(sr.ReadLine(), (int)LoadTextConfig[textHandle].FileType);
                     fieldNum = MyCsBase.StringField.Length;
-                    if (fieldNum < 3)
+                    xcol = MyCsBase.StringField[0] == "" ? 1 : 0;
+                    if (fieldNum < 2 + xcol)
                     {
                         return false;
                     }
-                    LoadTextConfig[textHandle].ColumnNum = fieldNum - 2;
-                    for (i = 0; i < fieldNum - 2; i++)
+                    LoadTextConfig[textHandle].ColumnNum = fieldNum - 1 - xcol;
+                    for (i = 0; i < fieldNum - 1 - xcol; i++)
                     {
-                        LoadTextConfig[textHandle].ChannelName[i] = MyCsBase.StringField[1 + i];
+                        LoadTextConfig[textHandle].ChannelName[i] = MyCsBase.StringField[xcol + i];
                     }
                     //'単位名
                     MyCsBase.GetFieldFromStringLine(sr.ReadLine(), (int)LoadTextConfig[textHandle].FileType);
                     fieldNum = MyCsBase.StringField.Length;
-                    if (fieldNum < 3)
+                    if (fieldNum < 2 + xcol)
                     {
                         return false;
                     }
-                    for (i = 0; i < fieldNum - 2; i++)
+                    for (i = 0; i < fieldNum - 1 - xcol; i++)
                     {
-                        LoadTextConfig[textHandle].ChannelUnit[i] = MyCsBase.StringField[1 + i];
+                        LoadTextConfig[textHandle].ChannelUnit[i] = MyCsBase.StringField[xcol + i];
                     }
                     LoadTextConfig[textHandle].TopSkipNum = 4;
-                    LoadTextConfig[textHandle].LeftSkipNum = 1;
+                    LoadTextConfig[textHandle].LeftSkipNum = xcol;
                     //'データ行数
                     rowNum = 0;
                     while (sr.ReadLine() != null)
@@ -3618,7 +3619,7 @@ namespace Labdaq7 {
         }
 
         //'アノンテーションの取得
-        public static int EdfGetAnnotation(int handle, int n, structEdfAnnotation annot)
+        public static int EdfGetAnnotation(int handle, int n, ref structEdfAnnotation annot)
         {
             annot.onset = 0L;
             annot.duration = "";
@@ -4079,7 +4080,7 @@ namespace Labdaq7 {
                 case 12:
                     SaveTextConfig.ChannelNum = MsrChannel.GDataChannel[cg].ChannelNum;
                     SaveTextConfig.DataNum = MsrChannel.GDataChannel[cg].DataNum;
-                    SaveTextConfig.SamplingFreq = 1d / MsrChannel.GDataChannel[cg].Interval;
+                    SaveTextConfig.SamplingFreq = 1d / MsrUnit.GetDefValueFromSymbol(cg, MsrChannel.GDataChannel[cg].IntervalUnit, MsrChannel.GDataChannel[cg].IntervalSymbol, MsrChannel.GDataChannel[cg].Interval);
                     for (ch = 0; ch < 96; ch++)
                     {
                         if (ch < MsrChannel.GDataChannel[cg].ChannelNum)
