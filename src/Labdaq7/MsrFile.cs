@@ -4080,7 +4080,8 @@ namespace Labdaq7 {
                 case 12:
                     SaveTextConfig.ChannelNum = MsrChannel.GDataChannel[cg].ChannelNum;
                     SaveTextConfig.DataNum = MsrChannel.GDataChannel[cg].DataNum;
-                    SaveTextConfig.SamplingFreq = 1d / MsrUnit.GetDefValueFromSymbol(cg, MsrChannel.GDataChannel[cg].IntervalUnit, MsrChannel.GDataChannel[cg].IntervalSymbol, MsrChannel.GDataChannel[cg].Interval);
+                    interval = MsrUnit.GetDefValueFromSymbol(cg, MsrChannel.GDataChannel[cg].IntervalUnit, MsrChannel.GDataChannel[cg].IntervalSymbol, MsrChannel.GDataChannel[cg].Interval);
+                    SaveTextConfig.SamplingFreq = 1d / interval;
                     for (ch = 0; ch < 96; ch++)
                     {
                         if (ch < MsrChannel.GDataChannel[cg].ChannelNum)
@@ -4088,7 +4089,6 @@ namespace Labdaq7 {
                             SaveTextConfig.ChannelName[ch] = MsrChannel.DataChannel[cg, ch].Name;
                             SaveTextConfig.ChannelUnit[ch] = MsrUnit.GetDefaultSymbolName(cg, MsrChannel.DataChannel[cg, ch].Unit);
                             SaveTextConfig.ChannelDataNum[ch] = MsrChannel.DataChannel[cg, ch].DataNumMax;
-                            interval = MsrUnit.GetDefValueFromSymbol(cg, MsrChannel.GDataChannel[cg].IntervalUnit, MsrChannel.GDataChannel[cg].IntervalSymbol, MsrChannel.GDataChannel[cg].Interval);
                             SaveTextConfig.ChannelSamplingFreq[ch] = 1d / interval;
                             SaveTextConfig.ChannelOn[ch] = true;
                         }
